@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no data; the battle constants are read through BSMBattleConst.
+/// </summary>
+public class BSMConst
+{
+    public BSMConst() {}
+}
