@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using game_main.game_card;
+using static game_main.game_card;
 using System;
 
 /// <summary>
@@ -335,6 +335,7 @@ public class CardBattleSimulatorEntry : MonoBehaviour
         m_state_mgr.SceneNameList = SceneNameList;
 
         Application.targetFrameRate = 60;
+        m_state_mgr.HandleBegin(input);
     }
 
     // 将场景预加载到对象池

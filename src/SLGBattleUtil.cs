@@ -496,7 +496,7 @@ public class SLGBattleUtil
         return type == TroopType.Infantry || type == TroopType.Calvary;
     }
 
-    public static void PlayAnimState(Animator animator, string state_name, bool restart, float speed = 1)
+    public static void PlayAnimState(Animator animator, string state_name, bool restart = false, float speed = 1)
     {
         if (restart)
         {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using game_main;
-using game_main.game_card;
+using static game_main.game_card;
 
 public class SkillPlayer : MonoBehaviour {
 
@@ -116,7 +116,7 @@ public class SkillPlayer : MonoBehaviour {
         bool is_focus = false;
         bool get_dark = false;
 
-        BDungeon dungeon_info = BattleStateManager.GetInstance().DungeonInfo.static_info;
+        BSMStaticInfo dungeon_info = BattleStateManager.GetInstance().DungeonInfo.static_info;
         EnumBSMDungeonType dungeon_type = dungeon_info.dungeon_type;
 
         // Focus and darkening need skill index 3 or higher, or a close-up. They never happen in a
@@ -676,7 +676,7 @@ public class SkillPlayer : MonoBehaviour {
             return true;
         }
 
-        if (m_attack.used_skill.skill_type == EnumBSDSkillActive.ACTIVE && !IsSkillOnlyAddBuff(m_attack.used_skill)) {
+        if (m_attack.used_skill.skill_type == EnumBSMSkillType.Active && !IsSkillOnlyAddBuff(m_attack.used_skill)) {
             float attack_count = 0.0f;
             bool is_critical = false;
             foreach (BDAttackSegment segment in m_attack.attack_segment_list) {
@@ -774,7 +774,7 @@ public class SkillPlayer : MonoBehaviour {
         bool result = true;
         for (int i = 0, size = skill.normal_skill.Count; i < size; ++i) {
             BSMSkillSegment skill_segment = skill.normal_skill[i];
-            if (skill_segment.skill_damage.damage_type != EnumSkillEffectDamageType.NoDamage) {
+            if (skill_segment.skill_damage.damage_type != EnumBSMDamageType.NoDamage) {
                 result = false;
                 break;
             }

@@ -1,0 +1,5 @@
+public enum ASSET_TYPE
+{
+    FILE,
+    PKG,
+}

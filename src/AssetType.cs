@@ -1,0 +1,9 @@
+public enum AssetType
+{
+    NONE,
+    LUA,
+    TEXT,
+    TEXTURE,
+    ASSETBUNDLE,
+    BYTES,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Battle data filled by the battle logic.
+/// </summary>
+public class BSMBossFightOrder
+{
+}

@@ -1,0 +1,4 @@
+public enum CB_LOG_TYPE
+{
+    OTHER,
+}

@@ -1,0 +1,8 @@
+public enum SLGBattleMeleeSingleState
+{
+    Idle,
+    Move,
+    Attack,
+    AttackWall,
+    Win,
+}

@@ -1,0 +1,6 @@
+public enum SLGBattleResourceClass
+{
+    Effect,
+    Prefab,
+    SLGBattleModel,
+}

@@ -1,0 +1,9 @@
+public enum SLGBattleSceneState
+{
+    Ready,
+    BeforeWallFall,
+    AfterWallFall,
+    CaptureGeneral,
+    Retreat,
+    End,
+}

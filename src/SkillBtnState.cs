@@ -1,0 +1,6 @@
+public class SkillBtnState
+{
+    public int skill_id;
+    public int cd;
+    public bool gray;
+}

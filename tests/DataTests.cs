@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+public class DataTests
+{
+	public DataTests()
+	{
+		TestEnv.Setup();
+		BattleDisplayManager.IS_SIMULATOR = false;
+		BattleDisplayManager.IS_SKILL_NO_CD = false;
+		GameData.Init();
+		DocmData.Init();
+	}
+
+	[Fact]
+	public void CardIsBuiltFromTablesWithItsSkills()
+	{
+		BSMCardBaseInfo card = BSMCardModel.CreateCard(2005, 5, 3).base_info;
+		Assert.Equal("Tide Lancer", card.card_name);
+		Assert.Equal(BSMCardProperty.Water, card.property_id);
+		Assert.True(card.is_awaken);
+		Assert.Equal(6468, card.hp);
+		Assert.False(BSMCardModel.CreateCard(2004, 5, 3).base_info.is_awaken);
+
+		var skills = BSMCardSkillModel.GetSkillListByIdLevelDic(new Dictionary<int, int> { { 101, 3 }, { 103, 2 }, { 106, 1 } });
+		Assert.Equal(new[] { 1, 2, 3 }, skills.ConvertAll(s => s.skill_index));
+		Assert.Equal(2, skills[0].max_cd);
+		Assert.Equal(500, skills[0].levelup_damage_up);
+		Assert.Equal(3, skills[1].normal_skill.Count);
+		Assert.Equal(new[] { 1, 1, 2 }, skills[1].normal_skill.ConvertAll(s => s.effect_list.Count));
+		Assert.True(skills[1].normal_skill[0].effect_list[0].is_accumulation);
+		Assert.Equal(EnumBSMSkillType.Passive, skills[2].skill_type);
+		Assert.Equal(BSMEffectTriggerCondition.LevelBegin, skills[2].passive_skill[0].effect_list[0].trigger_condition);
+		Assert.Null(BSMCardModel.GetCardBaseInfoById(9999, 1, 1));
+	}
+
+	[Fact]
+	public void SkillShowPrefersAwakenedKeyAndRoundTripsThroughJson()
+	{
+		SkillShow show;
+		Assert.True(CardBattleConfigData.TryGetSkillShowById(103, true, out show));
+		Assert.Equal("E_thunder", show.cast_effect.fileName);
+		Assert.True(CardBattleConfigData.TryGetSkillShowById(103, false, out show));
+		Assert.Equal("E_cast", show.cast_effect.fileName);
+		Assert.True(CardBattleConfigData.TryGetSkillShowById(101, true, out show));
+		Assert.Equal(BulletMoveDest.ENEMY_CAMP_CENTER, show.bulletList[0][0].bullet.move_dest);
+
+		SkillShow copy;
+		Assert.True(BaseDataUtil.TryParse(new JSONObject(show.ToString()), out copy));
+		Assert.Equal(show.ToString(), copy.ToString());
+		Assert.False(CardBattleConfigData.TryGetSkillShowById(999, false, out show));
+	}
+
+	[Fact]
+	public void FloorConfigAndScenarioListLoad()
+	{
+		var levels = DungeonConfigModel.GetFloorConfigById(110);
+		Assert.Equal(2, levels.Count);
+		Assert.Equal(5, levels[0].self_position[4].list.Count);
+		Assert.Equal(3f, levels[0].enemy_position[0].list[0].z);
+		Assert.Equal("Camera_boss", levels[1].boss_enter_camera);
+		Assert.Null(levels[0].boss_enter_camera);
+		Assert.Equal(new List<string> { "SL1", "SL1" }, CardBattleConfigData.GetFloorScenario(2));
+		Assert.Single(CardBattleConfigData.GetFloorScenario(7));
+	}
+
+	[Fact]
+	public void SpreadsheetsGiveBulletsAndHitsAndKeepFirstOfRepeatedId()
+	{
+		var log = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(log);
+		try { SkillShowExcel.LoadExcel(); }
+		finally { Console.SetOut(stdout); }
+		Assert.Contains("786", log.ToString());
+
+		SkillShow show;
+		Assert.True(SkillShowExcel.TryGetSkillShowById(104, false, out show));
+		Assert.True(show.bulletList[0][0].bullet.is_return);
+		Assert.Equal(0.5f, show.bulletList[0][0].bullet.return_time);
+		Assert.Equal("E_thunder", show.bulletList[0][0].bullet.effect.fileName);
+		Assert.Equal(new List<float> { 0.1f, 0.2f }, show.play_attack_effect_info_list[0].attack_effect_info.damage_interval_list);
+		Assert.True(SkillShowExcel.TryGetSkillShowById(786, false, out show));
+		Assert.Equal(0.3f, show.play_attack_effect_info_list[0].play_time);
+		Assert.Null(show.bulletList);
+		Assert.True(SkillShowExcel.TryGetSkillShowById(103, true, out show));
+		Assert.Equal("E_thunder", show.cast_effect.fileName);
+
+		DungeonConfigExcelData.Init();
+		Assert.Equal("enemy_B", DungeonConfigExcelData.GetGameFloorLevelConfigById(2)[1].enemy_position);
+		Assert.Equal(4, DungeonConfigExcelData.GetGameCampPositionById("enemy_B")[3].list.Count);
+	}
+
+	[Fact]
+	public void InvalidJsonTableFailsToLoad()
+	{
+		string dir = TestEnv.Setup();
+		File.WriteAllText(Path.Combine(dir, "op_skill_show.json"), "{\"786\": {");
+		UnityEngine.Application.streamingAssetsPath = dir;
+		Assert.False(new CardBattleConfigBaseData().InitBaseData("op_skill_show"));
+		Assert.False(new CardBattleConfigBaseData().InitBaseData("op_general_effect"));
+	}
+
+	[Fact]
+	public void JsonReadsKeysIndexesAndText()
+	{
+		var json = new JSONObject("{\"a\":[1,2.5,true],\"s\":\"x\\\"y\",\"n\":null}");
+		Assert.Equal(new List<string> { "a", "s", "n" }, json.keys);
+		Assert.Equal(2.5f, json["a"][1].AsFloat());
+		Assert.True(json["a"][2].AsBool());
+		Assert.True(json["missing"].IsNull() && json["a"][9].IsNull() && json["n"].IsNull());
+		Assert.Equal("x\"y", json["s"].str);
+		json.SetField("s", new JSONObject(5L));
+		Assert.Equal("{\"a\":[1,2.5,true],\"s\":5,\"n\":null}", json.ToString());
+		Assert.Equal(json.ToString(), new JSONObject(json.ToString(true)).ToString());
+		Assert.Equal("http://host/x", new JSONObject("http://host/x").str);
+	}
+}

@@ -1,0 +1,114 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SlgTests
+{
+    static string Sample { get { return File.ReadAllText(Path.Combine(Application.dataPath, "SLGBattle/sample_battle.json")); } }
+
+    static float AliveShare(SLGBattleRegiment regiment)
+    {
+        return regiment.m_group_list.Sum(g => g.m_alive_model_num) / (float)regiment.m_group_list.Sum(g => g.m_trans_list.Count);
+    }
+
+    [Fact]
+    public void SampleInputParsesTroopsAndTotals()
+    {
+        TestEnv.Setup();
+        SLGBattleInput input = SLGBattleUtil.ParseSLGBattleInput(Sample);
+        Assert.Equal(new[] { TroopType.Infantry, TroopType.Archer, TroopType.Calvary, TroopType.Siege }, input.attacker_begin.Select(t => t.m_type));
+        Assert.Equal(new[] { 7300, 5100, 6000, 600 }, new[] { input.attacker_begin_total_num, input.attacker_end_total_num, input.defender_begin_total_num, input.defender_end_total_num });
+        Assert.True(input.has_wall && input.is_attacker_win);
+        Assert.Equal(3, input.wait_show_battle_result);
+        Assert.Equal(new[] { 102 }, input.defender_card_list);
+    }
+
+    [Fact]
+    public void UnknownTroopCategoryIsInfantryAndWaitsDefault()
+    {
+        SLGBattleInput input = SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":5,\"m_category\":9},{\"m_id\":2,\"m_num\":5,\"m_category\":2}]}");
+        Assert.Equal(new[] { TroopType.Infantry, TroopType.Calvary }, input.attacker_begin.Select(t => t.m_type));
+        Assert.Equal(2, input.wait_show_battle_result);
+    }
+
+    [Fact]
+    public void ConfigParsesTemplatesFormationsResourcesAndCardEffects()
+    {
+        TestEnv.Setup();
+        SLGBattleConst config = SLGBattleUtil.ReadConfig();
+        Assert.Equal(9, config.template_list[0][1].m_model_num_dict[TroopType.Archer]);
+        Assert.Equal(2, config.formation_config_dict[TroopType.Calvary].m_center_list.Count);
+        Assert.Equal(new Vector3(3, 0, -6), config.formation_config_dict[TroopType.Siege].m_relative_pos_list[8]);
+        Assert.Equal(SLGBattleResourceClass.Prefab, config.resource_config[(int)SLGBattleResourceType.Arrow].m_class);
+        Assert.Equal(new[] { "Effect/SLG/skill_fire", "Effect/SLG/skill_release", "Effect/SLG/skill_trail", "SLGBattle/RockExplosion" },
+            SLGBattleUtil.GetSLGCardSkillEffectAssetList(new[] { 101, 102 }));
+    }
+
+    [Fact]
+    public void SampleBattleEndsNearEndSharesWithWinnerCapturing()
+    {
+        TestEnv.Setup();
+        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput(Sample));
+        Assert.True(EngineLoop.RunUntil(() => battle.m_is_end, 60));
+        Assert.InRange(battle.m_time, 30, 37);
+        Assert.InRange(AliveShare(battle.m_attacker), 5100 / 7300f - 0.1f, 5100 / 7300f + 0.1f);
+        Assert.InRange(AliveShare(battle.m_defender), 600 / 6000f - 0.1f, 600 / 6000f + 0.1f);
+        Assert.All(battle.m_attacker.m_group_list, g => Assert.Equal(SLGBattleSceneState.CaptureGeneral, g.m_ai.State));
+        Assert.All(battle.m_defender.m_group_list, g => Assert.Equal(SLGBattleSceneState.Retreat, g.m_ai.State));
+    }
+
+    [Fact]
+    public void RangedGroupAimsAtNearestLivingEnemyGroup()
+    {
+        TestEnv.Setup();
+        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput(Sample));
+        SLGBattleGroup archer = battle.m_attacker.m_group_list[1];
+        for (int round = 0; round < 2; round++)
+        {
+            EngineLoop.Step();
+            SLGBattleGroup nearest = battle.m_defender.m_group_list.Where(g => g.m_alive_model_num > 0)
+                .OrderBy(g => SLGBattleUtil.SqrDistance(g.Center, archer.Center)).First();
+            Vector3 expected = nearest.Center - archer.Center;
+            expected.y = 0;
+            Assert.Equal(expected, archer.m_ai.FaceVector);
+            while (nearest.m_alive_model_num > 0) nearest.KillModel();
+        }
+    }
+
+    [Fact]
+    public void MeleeSoldierAttacksWithinRangeAndIdlesWithoutLivingTarget()
+    {
+        TestEnv.Setup();
+        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],"
+            + "\"attacker_troop_end\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],\"defender_troop_begin\":[{\"m_id\":2,\"m_num\":3000,\"m_category\":1}],\"is_attacker_win\":true}"));
+        SLGBattleGroup infantry = battle.m_attacker.m_group_list[0], enemy = battle.m_defender.m_group_list[0];
+        EngineLoop.Run(2);
+        Assert.All(infantry.m_animator_list, a => Assert.Equal("Walk", a.CurrentStateName));
+        enemy.m_trans_list[0].position = infantry.m_trans_list[0].position + new Vector3(1, 0, 0);
+        EngineLoop.Run(0.1f);
+        Assert.Equal("Attack", infantry.m_animator_list[0].CurrentStateName);
+        Assert.Equal("Walk", infantry.m_animator_list[8].CurrentStateName);
+        while (enemy.m_alive_model_num > 0) enemy.KillModel();
+        EngineLoop.Step();
+        Assert.All(infantry.m_animator_list, a => Assert.Equal("Idle", a.CurrentStateName));
+    }
+
+    [Fact]
+    public void ProjectileFliesItsCurveFromStartToEndAndReturnsToPool()
+    {
+        TestEnv.Setup();
+        Vector3 from = new Vector3(0, 2, 0), to = new Vector3(10, 0, 20), mid = new Vector3(5, 30, 10);
+        Curve curve = new Curve(from, to, mid, 2);
+        Assert.Equal(from, curve.GetPosition(0));
+        Assert.Equal(new Vector3(5, 16, 10), curve.GetPosition(1));
+        GameObject arrow = SLGBattleResourceManager.GetObject(SLGBattleResourceType.Arrow);
+        SLGBattleProjectile projectile = arrow.AddComponent<SLGBattleProjectile>();
+        projectile.Curve = curve;
+        projectile.Type = SLGBattleResourceType.Arrow;
+        EngineLoop.Run(2.1f);
+        Assert.Equal(to, arrow.transform.position);
+        Assert.False(arrow.activeSelf);
+        Assert.Same(arrow, SLGBattleResourceManager.GetObject(SLGBattleResourceType.Arrow));
+    }
+}

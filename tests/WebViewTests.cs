@@ -1,0 +1,20 @@
+using Xunit;
+
+public class WebViewTests
+{
+    [Fact]
+    public void MessageSplitsSchemePathAndDecodedArguments()
+    {
+        var message = new UniWebViewMessage("myapp://hello/world/?name=a%20b&top=1&bare");
+        Assert.Equal("myapp", message.scheme);
+        Assert.Equal("hello/world", message.path);
+        Assert.Equal("a b", message.args["name"]);
+        Assert.Equal("1", message.args["top"]);
+        Assert.Equal(2, message.args.Count);
+
+        var bad = new UniWebViewMessage("nothing-here");
+        Assert.Null(bad.scheme);
+        Assert.Null(bad.path);
+        Assert.Null(bad.args);
+    }
+}
