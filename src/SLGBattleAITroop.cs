@@ -96,17 +96,18 @@ public class SLGBattleAITroop : MonoBehaviour
     }
 
     /// <summary>
-    /// A hit kills a model of this group, or, when this group is at its share of the deaths so far,
-    /// of another group of its side that is behind; so each side ends near its end troops.
+    /// A hit brings the side's groups down to their share of the deaths so far (see
+    /// SLGBattle.DieShare), so that each side ends near its end troops.
     /// </summary>
     public void TakeDamage()
     {
         float share = m_battle.DieShare;
-        SLGBattleGroup group = m_battle_group.AliveOverShare(share) > 0 ? m_battle_group
-            : m_battle_group.m_regiment.m_group_list.Find(g => g.AliveOverShare(share) > 0);
-        if (group != null)
+        foreach (SLGBattleGroup group in m_battle_group.m_regiment.m_group_list)
         {
-            group.KillModel();
+            while (group.AliveOverShare(share) > 0)
+            {
+                group.KillModel();
+            }
         }
     }
 

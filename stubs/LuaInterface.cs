@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using MoonSharp.Interpreter;
 using MoonSharp.Interpreter.Interop;
+using MoonSharp.Interpreter.Platforms;
 
 namespace LuaInterface
 {
@@ -79,7 +80,15 @@ namespace LuaInterface
 		readonly Dictionary<(LuaFunction, LuaTable), LuaDelegate> selfDelegates = new Dictionary<(LuaFunction, LuaTable), LuaDelegate>();
 		readonly List<LuaBaseRef> releases = new List<LuaBaseRef>();
 
-		public LuaState() { UserData.RegistrationPolicy = InteropRegistrationPolicy.Automatic; }
+		// MoonSharp takes the engine stand-in for Unity and reports a failed Unity loader; it runs on the plain .NET platform here.
+		static LuaState()
+		{
+			TextWriter output = Console.Out;
+			Console.SetOut(TextWriter.Null);
+			Script.GlobalOptions.Platform = new DotNetCorePlatformAccessor();
+			Console.SetOut(output);
+			UserData.RegistrationPolicy = InteropRegistrationPolicy.Automatic;
+		}
 
 		public void DoString(string chunk, string chunkName = "chunk")
 		{

@@ -101,7 +101,7 @@ public class SlgTests
         Vector3 from = new Vector3(0, 2, 0), to = new Vector3(10, 0, 20), mid = new Vector3(5, 30, 10);
         Curve curve = new Curve(from, to, mid, 2);
         Assert.Equal(from, curve.GetPosition(0));
-        Assert.Equal(new Vector3(5, 16, 10), curve.GetPosition(1));
+        Assert.Equal(new Vector3(5, 15.5f, 10), curve.GetPosition(1));
         GameObject arrow = SLGBattleResourceManager.GetObject(SLGBattleResourceType.Arrow);
         SLGBattleProjectile projectile = arrow.AddComponent<SLGBattleProjectile>();
         projectile.Curve = curve;

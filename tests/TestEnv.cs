@@ -1,15 +1,23 @@
 using System.IO;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public static class TestEnv
 {
-    /// Resets the engine and points the Application paths at the repository, with a fresh writable folder.
+    /// Resets the engine and the simulator flag, and points the Application paths at the repository,
+    /// with a fresh writable folder.
     public static string Setup()
     {
         string persistent = Path.Combine(Path.GetTempPath(), "cardbattle-tests", Path.GetRandomFileName());
-        Program.SetPaths(Program.FindRoot(), persistent);
+        Program.SetPaths(Root(), persistent);
+        BattleDisplayManager.IS_SIMULATOR = false;
         return persistent;
+    }
+
+    private static string Root([CallerFilePath] string file = "")
+    {
+        return Path.GetDirectoryName(Path.GetDirectoryName(file));
     }
 }
