@@ -8,7 +8,7 @@ using System.Threading;
 /// <summary>
 /// Downloads the queued assets one at a time, highest priority first, on a worker thread, into
 /// each asset's ".cdel" file, and hands each result to the downloaded callback (status 2 on
-/// success). A failed asset counts a retry, which moves it to the backup url after 4.
+/// success). A failed asset counts a retry (the backup url after 4) and is reported after a second.
 /// </summary>
 public class AssetDownloadManager
 {

@@ -1,7 +1,7 @@
 public static class WarriorBattleSceneConst
 {
     public const string CARD_BATTLE_MAIN = "CardBattleMain";
-    public const int DEFAULT_CARD = 0;
+    public const int DEFAULT_CARD = 1001;
     public const int NEW_HAND_LEADING_ACTOR_GROWN = 0;
     public const int NEW_HAND_LEADING_ACTOR_YOUNG = 0;
     public const float ENTER_TIME_SCALE_RATIO = 1.5f;

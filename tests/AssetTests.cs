@@ -72,7 +72,7 @@ public class AssetTests : IDisposable
         int cur = 0, total = 0;
         AssetUpdateManager.GetUpdateProgress(ref cur, ref total);
         AssetsCommand.Run(seconds);
-        return total;
+        return total - cur;
     }
 
     [Fact]
@@ -98,7 +98,8 @@ public class AssetTests : IDisposable
         Update(1);
         Assert.False(AssetUpdateManager.IsFinishedBaseUpdate());
         Assert.False(File.Exists(Local("a.txt")));
-        Assert.DoesNotContain("a.txt", File.ReadAllText(AssetUpdateManager.GetAssetPath() + AssetUpdateManager.UPDATE_FILE_NAME));
+        AssetUpdateManager.Init();
+        Assert.DoesNotContain("a.txt", File.ReadAllText(AssetUpdateManager.GetAssetPath() + AssetUpdateManager.ASSET_FILE_NAME));
     }
 
     [Fact]

@@ -98,6 +98,7 @@ public class SlgTests
     public void ProjectileFliesItsCurveFromStartToEndAndReturnsToPool()
     {
         TestEnv.Setup();
+        SLGBattleResourceManager.Clear();
         Vector3 from = new Vector3(0, 2, 0), to = new Vector3(10, 0, 20), mid = new Vector3(5, 30, 10);
         Curve curve = new Curve(from, to, mid, 2);
         Assert.Equal(from, curve.GetPosition(0));
