@@ -25,4 +25,6 @@ public class BDStaticInfo
     public bool no_feature_camera;
     public bool must_close_up;
     public bool critical_strike_always_trigger_feature_camera;
+    // The display texts by label id, such as the hit words.
+    public JSONObject doc_label;
 }

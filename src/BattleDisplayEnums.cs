@@ -3,10 +3,12 @@ public enum BDMsg
 {
 }
 
+// Ids of the general effects table.
 public enum BDGeneralEffectId
 {
-    MonsterAppear,
-    CameraFocus,
+    MonsterAppear = 1,
+    CameraFocus = 2,
+    RecoverHP = 3,
 }
 
 public enum BDSkillGroupType
@@ -23,6 +25,10 @@ public enum EnumGuideTriggerType
 // Keys of the display setting's doc_label.
 public enum EnumLabelId
 {
+    Critical = 9200,
+    StrongHit = 9201,
+    Miss = 9202,
+    Resist = 9203,
     AppendAtk = 8308,
     Revive = 8309,
 }
