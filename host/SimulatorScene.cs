@@ -48,6 +48,12 @@ public static class SimulatorScene
         {
             Child(scene.transform, name);
         }
+        Child(scene.transform, "effect_player").gameObject.AddComponent<EffectPlayer>();
+        Child(scene.transform, "battle_info").gameObject.AddComponent<BattleUICtl>();
+        Child(scene.transform, "drop_manager").gameObject.AddComponent<DropManager>();
+        GameObject cam = Child(scene.transform, "battle_camera").gameObject;
+        foreach (System.Type type in new[] { typeof(Animator), typeof(BattleCamAnimatorCtl), typeof(Camera), typeof(CameraShake) }) cam.AddComponent(type);
+        scene.AddComponent<BattleDisplayManager>();
         return root;
     }
 

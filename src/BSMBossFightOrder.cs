@@ -1,6 +1,7 @@
 /// <summary>
-/// Battle data filled by the battle logic.
+/// One entry of the input's boss_fight_order.
 /// </summary>
 public class BSMBossFightOrder
 {
+    public int order;
 }

@@ -13,8 +13,11 @@ public static class BSMUtil
         return round_duration > 0 ? EnumBSMEffectDurationType.Round : EnumBSMEffectDurationType.Forever;
     }
 
+    /// <summary>
+    /// A level is a boss level when one of its enemies is a boss; level_index counts from 0.
+    /// </summary>
     public static bool IsBossLevel(int level_index, BSMDungeonInfo dungeon_info)
     {
-        throw new System.NotImplementedException();
+        return dungeon_info.static_info.all_enemy_list[level_index].Exists(card => card.battle_info.is_boss);
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections;
 
 /// <summary>
@@ -7,22 +6,31 @@ using System.Collections;
 /// </summary>
 public class BattleCamAnimatorCtl : MonoBehaviour
 {
+    // Animator speeds of a close-up's focus, move and stay parts.
     public float feature_camera_focus_speed;
     public float feature_camera_move_speed;
     public float feature_camera_stay_speed;
 
     public void Play(string state_name)
     {
-        throw new NotImplementedException();
+        GetComponent<Animator>().Play(state_name);
     }
 
+    /// <summary>
+    /// Plays the state and waits until its clip has run once.
+    /// </summary>
     public IEnumerator CoroutinePlay(string state_name)
     {
-        throw new NotImplementedException();
+        Animator animator = GetComponent<Animator>();
+        animator.Play(state_name, 0, 0);
+        while (animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1)
+        {
+            yield return null;
+        }
     }
 
     public void ResetAnimatorSpeed()
     {
-        throw new NotImplementedException();
+        GetComponent<Animator>().speed = 1;
     }
 }

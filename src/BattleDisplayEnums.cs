@@ -29,6 +29,7 @@ public enum EnumLabelId
     StrongHit = 9201,
     Miss = 9202,
     Resist = 9203,
+    SkipTurn = 9204,
     AppendAtk = 8308,
     Revive = 8309,
 }

@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public class BattleSceneConfig : MonoBehaviour
 {
-    public AnimationCurve dark_curve;
-    public AnimationCurve white_curve;
+    public AnimationCurve dark_curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.3f, 0.5f));
+    public AnimationCurve white_curve = new AnimationCurve(new Keyframe(0, 0.5f), new Keyframe(0.3f, 0));
 }

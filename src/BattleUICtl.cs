@@ -1,29 +1,51 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The battle's fighter info containers: status bars, attack speed progress and arrows.
+/// The battle's fighter info containers: the status views under it, with their attack speed progress and arrows.
 /// </summary>
 public class BattleUICtl : MonoBehaviour
 {
     public void HideAllInfoContainer()
     {
-        throw new NotImplementedException();
+        foreach (SummonerStatusView view in GetComponentsInChildren<SummonerStatusView>(true))
+        {
+            view.gameObject.SetActive(false);
+        }
     }
 
+    /// <summary>
+    /// With the boss UI shown, the boss's own container stays hidden.
+    /// </summary>
     public void ShowAllInfoContainer(bool is_show_boss_ui)
     {
-        throw new NotImplementedException();
+        foreach (SummonerStatusView view in GetComponentsInChildren<SummonerStatusView>(true))
+        {
+            view.gameObject.SetActive(!is_show_boss_ui || !view.summoner.battleCharacterInfo.battle_info.is_boss);
+        }
     }
 
     public void UpdateCharacterAttackSpeedProgress(List<Summoner> player_list, List<Summoner> enemy_list, bool need_tween)
     {
-        throw new NotImplementedException();
+        foreach (Summoner summoner in player_list)
+        {
+            summoner.statusView.SetText("speed", summoner.battleCharacterInfo.battle_info.current_speed_progress.ToString());
+        }
+        foreach (Summoner summoner in enemy_list)
+        {
+            summoner.statusView.SetText("speed", summoner.battleCharacterInfo.battle_info.current_speed_progress.ToString());
+        }
     }
 
     public void HideAllArrow(List<Summoner> player_list, List<Summoner> enemy_list)
     {
-        throw new NotImplementedException();
+        foreach (Summoner summoner in player_list)
+        {
+            summoner.statusView.SetArrowVisible(false);
+        }
+        foreach (Summoner summoner in enemy_list)
+        {
+            summoner.statusView.SetArrowVisible(false);
+        }
     }
 }

@@ -21,6 +21,6 @@ public static class LYUI
 
     public static void TweenAllMaterialFloat(Transform trans, string property, float value, float duration)
     {
-        throw new NotImplementedException();
+        trans.gameObject.AddComponent<MaterialFloatTween>().Play(property, value, duration);
     }
 }

@@ -20,7 +20,7 @@ public static partial class NGUITools
 	public static void SetActive(GameObject go, bool state) { go.SetActive(state); }
 }
 
-public partial class UIWidget : MonoBehaviour { }
+public partial class UIWidget : MonoBehaviour { public int depth; public Color color = Color.white; }
 public partial class UILabel : UIWidget { public string text = ""; }
 public partial class UISprite : UIWidget { public string spriteName; }
 public partial class UIDrawCall : MonoBehaviour { }

@@ -282,7 +282,13 @@ namespace UnityEngine
 		}
 	}
 
-	public partial class Renderer : Component { }
+	// Like the engine, material gives this renderer its own material on first use.
+	public partial class Renderer : Component
+	{
+		Material m_material;
+		public bool enabled = true;
+		public Material material { get { return m_material ?? (m_material = new Material(null)); } set { m_material = value; } }
+	}
 	public partial class AudioClip : Object { }
 	public partial class RectOffset { }
 
