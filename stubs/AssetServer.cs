@@ -30,18 +30,25 @@ public class AssetServer
             {
                 return;
             }
-            string path = Path.Combine(m_folder, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/'));
-            if (File.Exists(path))
+            try
             {
-                byte[] bytes = File.ReadAllBytes(path);
-                context.Response.ContentLength64 = bytes.Length;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                string path = Path.Combine(m_folder, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/'));
+                if (File.Exists(path))
+                {
+                    byte[] bytes = File.ReadAllBytes(path);
+                    context.Response.ContentLength64 = bytes.Length;
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                }
+                else
+                {
+                    context.Response.StatusCode = 404;
+                }
+                context.Response.Close();
             }
-            else
+            catch (Exception)
             {
-                context.Response.StatusCode = 404;
+                // The listener was stopped while answering.
             }
-            context.Response.Close();
         }
     }
 
