@@ -1154,9 +1154,7 @@ public class AssetUpdateManager
                 return AssetType.NONE;
             }
 
-            // Only the segment after the first dot is checked, so "ui.main.png" is classified by
-            // ".main" and returns NONE.
-            switch ("." + assert_name_list[1])
+            switch ("." + assert_name_list[assert_name_list.Length - 1])
             {
                 case FEATURE_LUA:
                     {
@@ -1257,7 +1255,7 @@ public class AssetUpdateManager
         }
         if (!m_asset_param_dict[pkg_name].ContainsKey(key))
         {
-            m_asset_param_dict[pkg_name].Add(key, asset_key);
+            m_asset_param_dict[pkg_name].Add(key, asset_key.Split(SPLIT_CHAR, StringSplitOptions.None)[1]);
         }
 
         var asset_name_array = asset_key.Split('.');
@@ -1496,7 +1494,7 @@ public class AssetUpdateManager
                 {
                     if (add_load_size)
                     {
-                        m_needful_assets_total_size -= asset_info.m_size;
+                        m_needful_assets_total_size -= asset.m_size;
                     }
                     m_wait_download_list.RemoveAt(i);
                 }

@@ -129,9 +129,9 @@ public static class BaseDataUtil
 
     private static JSONObject ToJsonList<T>(List<T> list, Func<T, JSONObject> make)
     {
-        if (list == null)
-            return new JSONObject();
         var json = new JSONObject(JSONObject.Type.ARRAY);
+        if (list == null)
+            return json;
         foreach (T t in list)
             json.AddField(make(t));
         return json;

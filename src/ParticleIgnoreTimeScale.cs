@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Marks an object whose particles run on unscaled time (see SLGBattleUtil.SetAnimationIgnoreTimeScale).
-public class ParticleIgnoreTimeScale : MonoBehaviour
+// Runs the particles under its object on unscaled time (see SLGBattleUtil.SetAnimationIgnoreTimeScale).
+public class ParticleIgnoreTimeScale : ParticleSystemUnscaledTime
 {
 }

@@ -24,7 +24,7 @@ public struct UniWebViewMessage
 
             string schemeRemoved = string.Empty;
             for (int i=1; i<messageSet.Length; ++i) {
-                schemeRemoved += messageSet[i];
+                schemeRemoved += (i > 1 ? "://" : "") + messageSet[i];
             }
 
             var messageParts = schemeRemoved.Split ("?" [0]);

@@ -5,12 +5,13 @@ public class WebViewTests
     [Fact]
     public void MessageSplitsSchemePathAndDecodedArguments()
     {
-        var message = new UniWebViewMessage("myapp://hello/world/?name=a%20b&top=1&bare");
+        var message = new UniWebViewMessage("myapp://hello/world/?name=a%20b&top=1&bare&next=b://c");
         Assert.Equal("myapp", message.scheme);
         Assert.Equal("hello/world", message.path);
         Assert.Equal("a b", message.args["name"]);
         Assert.Equal("1", message.args["top"]);
-        Assert.Equal(2, message.args.Count);
+        Assert.Equal("b://c", message.args["next"]);
+        Assert.Equal(3, message.args.Count);
 
         var bad = new UniWebViewMessage("nothing-here");
         Assert.Null(bad.scheme);
