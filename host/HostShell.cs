@@ -30,7 +30,11 @@ public static class HostShell
         float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
         switch (parts[0])
         {
-            case "click": EventDelegate.Execute(Find(arg).GetComponent<UIButton>().onClick); break;
+            case "click":
+                UIButton button = Find(arg).GetComponent<UIButton>();
+                if (!button.isEnabled) return arg + " is disabled\n";
+                EventDelegate.Execute(button.onClick);
+                break;
             case "type":
                 UIInput input = Find(arg).GetComponent<UIInput>();
                 input.value = parts.Length > 2 ? parts[2] : "";

@@ -459,7 +459,7 @@ public class BDLevelBeginHandler : BDHandler
 		List<string> names = battleGlobalData.static_info.scenario_name_list;
 		// A scene still named in the current or a later level is kept.
 		for (int i = current_position; i < total_count; i++) {
-			if (names [i] == scene_name) {
+			if (names [i < names.Count ? i : 0] == scene_name) {
 				need_unload = false;
 				break;
 			}

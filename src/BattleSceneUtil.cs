@@ -84,6 +84,7 @@ public static class BattleSceneUtil
     public static List<Vector3> GetFeatureCameraPositionList(int count, bool is_player)
     {
         FloorLevelConfig config = BattleDisplayManager.instance.GlobalData.current_level_config;
+        if (count == 0) return new List<Vector3>();
         return (is_player ? config.self_position : config.enemy_position)[count - 1].list;
     }
 
