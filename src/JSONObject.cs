@@ -3,8 +3,9 @@ using System.Globalization;
 using System.Text;
 
 /// <summary>
-/// A JSON value: object, array, string, number, bool or null. A missing key or index reads as a
-/// null value; text that fails to parse gives a null value, which IsValid rejects.
+/// A JSON value: object, array, string, number, bool or null. A missing key or index reads as
+/// null, which the readers below take as their default; text that fails to parse gives a null
+/// value, which IsValid rejects.
 /// </summary>
 public class JSONObject
 {
@@ -39,15 +40,13 @@ public class JSONObject
 
     public static bool IsValid(JSONObject json) { return json != null && json.type != Type.NULL; }
 
-    public bool IsNull() { return type == Type.NULL; }
-
     public int keys_count { get { return list.Count; } }
 
     public string keys_at(int i) { return keys[i]; }
 
-    public JSONObject this[int i] { get { return i >= 0 && i < list.Count ? list[i] : new JSONObject(); } }
+    public JSONObject this[int i] { get { return i >= 0 && i < list.Count ? list[i] : null; } }
 
-    public JSONObject this[string key] { get { int i = keys.IndexOf(key); return i < 0 ? new JSONObject() : list[i]; } }
+    public JSONObject this[string key] { get { int i = keys.IndexOf(key); return i < 0 ? null : list[i]; } }
 
     public bool HasField(string key) { return keys.Contains(key); }
 
@@ -77,13 +76,6 @@ public class JSONObject
     }
 
     public void Clear() { list.Clear(); keys.Clear(); }
-
-    public int AsInt() { return type == Type.BOOL ? (b ? 1 : 0) : (int)n; }
-    public long AsLong() { return type == Type.NUMBER ? l : AsInt(); }
-    public float AsFloat() { return type == Type.BOOL ? AsInt() : (float)n; }
-    public bool AsBool() { return type == Type.BOOL ? b : n != 0; }
-    public string AsString() { return type == Type.STRING || type == Type.NUMBER ? str : (type == Type.NULL ? null : ToString()); }
-    public List<JSONObject> AsArray() { return list; }
 
     public override string ToString() { return ToString(false); }
 
@@ -247,4 +239,16 @@ public class JSONObject
         }
         return null;
     }
+}
+
+/// <summary>The readers of a value; they take a missing value (null) as null, 0, false or no items.</summary>
+public static class JSONObjectReader
+{
+    public static bool IsNull(this JSONObject j) { return j == null || j.type == JSONObject.Type.NULL; }
+    public static int AsInt(this JSONObject j) { return j == null ? 0 : j.type == JSONObject.Type.BOOL ? (j.b ? 1 : 0) : (int)j.n; }
+    public static long AsLong(this JSONObject j) { return j != null && j.type == JSONObject.Type.NUMBER ? j.l : j.AsInt(); }
+    public static float AsFloat(this JSONObject j) { return j == null ? 0 : j.type == JSONObject.Type.BOOL ? j.AsInt() : (float)j.n; }
+    public static bool AsBool(this JSONObject j) { return j != null && (j.type == JSONObject.Type.BOOL ? j.b : j.n != 0); }
+    public static string AsString(this JSONObject j) { return j.IsNull() ? null : j.type == JSONObject.Type.STRING || j.type == JSONObject.Type.NUMBER ? j.str : j.ToString(); }
+    public static List<JSONObject> AsArray(this JSONObject j) { return j == null ? new List<JSONObject>() : j.list; }
 }

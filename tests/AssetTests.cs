@@ -83,6 +83,7 @@ public class AssetTests : IDisposable
         Assert.True(AssetUpdateManager.IsFinishedBaseUpdate());
         Assert.Equal("alpha", File.ReadAllText(Local("a.txt")));
         Assert.True(AssetUpdateManager.IsAssetDownloaded("base", "a.txt"));
+        Assert.Null(AssetUpdateManager.GetAssetInfo("base", "none.txt"));
         Assert.Equal(0, Update(5));
         int cur = 0, total = 0;
         AssetUpdateManager.GetUpdateProgress(ref cur, ref total);

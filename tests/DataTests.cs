@@ -110,7 +110,7 @@ public class DataTests
 		Assert.Equal(new List<string> { "a", "s", "n" }, json.keys);
 		Assert.Equal(2.5f, json["a"][1].AsFloat());
 		Assert.True(json["a"][2].AsBool());
-		Assert.True(json["missing"].IsNull() && json["a"][9].IsNull() && json["n"].IsNull());
+		Assert.True(json["missing"] == null && json["a"][9] == null && json["n"].IsNull() && json["missing"].AsFloat() == 0);
 		Assert.Equal("x\"y", json["s"].str);
 		json.SetField("s", new JSONObject(5L));
 		Assert.Equal("{\"a\":[1,2.5,true],\"s\":5,\"n\":null}", json.ToString());
