@@ -109,6 +109,8 @@ public class BattleDisplayManager : MonoBehaviour
             }
             else
             {
+                // Changes after the level's last attack, such as a death by damage over time.
+                if (step_name == "level_end") BattleSceneUtil.HandleBuffDisplay((BDBuffDisplay)step["buff_display"], GlobalData, false);
                 yield return m_handlers[step_name].HandleAction(step);
             }
             state_mgr.StepShown();

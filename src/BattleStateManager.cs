@@ -191,7 +191,7 @@ public class BattleStateManager
                 }
             }
             dungeon.calc_time += GameData.GetLeaveLevelTime();
-            yield return Step("level_end");
+            yield return Step("level_end", "buff_display", TakeBuffDisplay());
         }
 
         dungeon.is_win = Alive(info.player_list).Count > 0 ? 1 : 0;
