@@ -14,12 +14,6 @@ public static class MsgManager
         m_listeners[msg] = old + listener;
     }
 
-    public static void RemoveListener(string msg, Action<object> listener)
-    {
-        Action<object> old;
-        if (m_listeners.TryGetValue(msg, out old)) m_listeners[msg] = old - listener;
-    }
-
     public static void Broadcast(string msg, object param)
     {
         Debug.Log("Broadcast " + msg);

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 // Runs the particles under its object on unscaled time (see SLGBattleUtil.SetAnimationIgnoreTimeScale).
 public class ParticleIgnoreTimeScale : ParticleSystemUnscaledTime
 {

@@ -4,8 +4,8 @@ using UnityEngine;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None }
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum KeyCode { }
+	public enum LogType { }
 
 	public partial class Camera { public delegate void CameraCallback(Camera cam); }
 
@@ -60,7 +60,7 @@ public partial class IapUtil
 	public delegate void IapReceivedEventCallBack(string event_name);
 }
 
-public enum UniWebViewOrientation { Portrait, LandScape }
+public enum UniWebViewOrientation { }
 
 public partial class UniWebView
 {

@@ -22,16 +22,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t = 0) { if (obj) EngineLoop.s_pending.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 		public static void DestroyImmediate(Object obj) { if (obj) EngineLoop.DestroyNow(obj); }
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)EngineLoop.Clone(original, parent); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			T clone = Instantiate(original);
-			Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
-			t.position = position;
-			t.rotation = rotation;
-			return clone;
-		}
+		public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original); }
 		public override string ToString() { return name; }
 	}
 
@@ -53,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)m_components[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return m_active; } }
 		public bool activeInHierarchy { get { Transform p = transform.parent; return m_active && !m_destroyed && (p != null ? p.gameObject.activeInHierarchy : m_in_scene); } }
 
@@ -115,7 +105,6 @@ namespace UnityEngine
 		public Transform transform { get { return m_go.transform; } }
 		public override string name { get { return m_go.name; } set { m_go.name = value; } }
 		public T GetComponent<T>() { return m_go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_go.GetComponent(type); }
 		public T[] GetComponents<T>() { return m_go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return m_go.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_go.GetComponentsInChildren<T>(includeInactive); }
@@ -148,7 +137,6 @@ namespace UnityEngine
 			c.Tick();
 			return c;
 		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.m_done = true; }
 		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in EngineLoop.s_coroutines) if (c.m_root == routine) c.m_done = true; }
 		public void StopAllCoroutines() { foreach (Coroutine c in EngineLoop.s_coroutines) if (c.m_owner == (object)this) c.m_done = true; }
 	}
@@ -315,7 +303,7 @@ namespace UnityEngine
 		}
 
 		// Instantiate: copies the GameObject tree of original, re-pointing references inside it to the copies.
-		internal static Object Clone(Object original, Transform parent)
+		internal static Object Clone(Object original)
 		{
 			GameObject src = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<object, Object> map = new Dictionary<object, Object>();
@@ -327,8 +315,7 @@ namespace UnityEngine
 			copy.name = src.name + "(Clone)";
 			copy.transform.m_parent = null;
 			copy.m_in_scene = true;
-			if (parent != null) copy.transform.SetParent(parent, false);
-			else s_roots.Add(copy);
+			s_roots.Add(copy);
 			if (copy.activeInHierarchy) Activate(copy, true);
 			return map[original];
 		}
@@ -412,7 +399,6 @@ namespace UnityEngine
 			set { localRotation = m_parent == null ? value : Quaternion.Inverse(m_parent.rotation) * value; }
 		}
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return m_parent == null ? localScale : Vector3.Scale(m_parent.lossyScale, localScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public void LookAt(Transform target) { LookAt(target.position); }

@@ -28,7 +28,7 @@ namespace UnityEngine
 		internal static void Reset() { s_time = s_real = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 	public partial struct Touch
 	{
 		public Vector2 position;
@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static int height { get; set; } = 640;
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
 	public static partial class Application
 	{
@@ -114,7 +114,6 @@ namespace UnityEngine
 	public partial class TextAsset : Object
 	{
 		public byte[] bytes { get; private set; }
-		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 		public TextAsset(byte[] bytes) { this.bytes = bytes; }
 	}
 
@@ -147,8 +146,8 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
-	public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }
+	public enum AnimatorUpdateMode { Normal, UnscaledTime }
+	public enum AnimatorCullingMode { AlwaysAnimate }
 
 	public partial class AnimatorControllerParameter
 	{
@@ -158,9 +157,8 @@ namespace UnityEngine
 	public partial struct AnimatorStateInfo
 	{
 		internal string m_name;
-		public float normalizedTime, length;
+		public float normalizedTime;
 		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + m_name); } }
-		public int shortNameHash { get { return Animator.StringToHash(m_name); } }
 		public bool IsName(string name) { return name == m_name || name == "Base Layer." + m_name; }
 	}
 
@@ -191,7 +189,6 @@ namespace UnityEngine
 			if (stateName.StartsWith("Base Layer.")) stateName = stateName.Substring(11);
 			if (stateName != m_state.m_name) m_state.normalizedTime = 0;
 			m_state.m_name = stateName;
-			m_state.length = clipLength;
 			if (!float.IsNegativeInfinity(normalizedTime)) m_state.normalizedTime = normalizedTime;
 		}
 		internal void Advance()
@@ -200,7 +197,7 @@ namespace UnityEngine
 		}
 	}
 
-	[Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+	[Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
 
 	public partial class Camera : Behaviour
 	{
@@ -212,7 +209,6 @@ namespace UnityEngine
 		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0);
 		public RenderTexture targetTexture;
 
-		public static Camera main { get { return EngineLoop.Roots.SelectMany(r => r.GetComponentsInChildren<Camera>()).FirstOrDefault(c => c.enabled); } }
 		public int pixelWidth { get { return targetTexture ? targetTexture.width : Screen.width; } }
 		public int pixelHeight { get { return targetTexture ? targetTexture.height : Screen.height; } }
 		public float aspect { get { return m_aspect > 0 ? m_aspect : (float)pixelWidth / pixelHeight; } set { m_aspect = value; } }
@@ -252,8 +248,7 @@ namespace UnityEngine
 	public partial class Material : Object
 	{
 		Dictionary<string, object> m_values = new Dictionary<string, object>();
-		public Shader shader;
-		public Material(Shader shader) { this.shader = shader; }
+		public Material(Shader shader) { }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string name, Color value) { m_values[name] = value; }
 		public Color GetColor(string name) { return m_values.TryGetValue(name, out object v) ? (Color)v : Color.white; }
