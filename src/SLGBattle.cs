@@ -76,8 +76,8 @@ public class SLGBattle : MonoBehaviour
                 if (m_time >= FightTime)
                 {
                     // Deaths come with hits; sides that no late hit reached come down to their end share here.
-                    m_attacker.m_group_list.ForEach(g => g.m_ai.TakeDamage());
-                    m_defender.m_group_list.ForEach(g => g.m_ai.TakeDamage());
+                    m_attacker.TakeDamage(DieShare);
+                    m_defender.TakeDamage(DieShare);
                     m_state = SLGBattleSceneState.CaptureGeneral;
                     SetState(Winner, SLGBattleSceneState.CaptureGeneral);
                     SetState(Winner == m_attacker ? m_defender : m_attacker, SLGBattleSceneState.Retreat);

@@ -101,14 +101,7 @@ public class SLGBattleAITroop : MonoBehaviour
     /// </summary>
     public void TakeDamage()
     {
-        float share = m_battle.DieShare;
-        foreach (SLGBattleGroup group in m_battle_group.m_regiment.m_group_list)
-        {
-            while (group.AliveOverShare(share) > 0)
-            {
-                group.KillModel();
-            }
-        }
+        m_battle_group.m_regiment.TakeDamage(m_battle.DieShare);
     }
 
     protected virtual void ToStateReady()

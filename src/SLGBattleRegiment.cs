@@ -14,4 +14,16 @@ public class SLGBattleRegiment
         }
         return num;
     }
+
+    /// Kills models in every group down to the share of its deaths due by now.
+    public void TakeDamage(float share)
+    {
+        foreach (SLGBattleGroup group in m_group_list)
+        {
+            while (group.AliveOverShare(share) > 0)
+            {
+                group.KillModel();
+            }
+        }
+    }
 }
