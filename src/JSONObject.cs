@@ -17,7 +17,7 @@ public class JSONObject
     // str also holds a number's text; n, n1 and l hold a number as double, int and long.
     public string str;
     public double n;
-    public int n1;
+    public int n1 { get { return (int)l; } }
     public long l;
     public bool b;
 
@@ -134,7 +134,6 @@ public class JSONObject
         str = text;
         n = v;
         l = long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out long lv) ? lv : (long)v;
-        n1 = (int)l;
     }
 
     // Parses the whole text into this value; on any error leaves it null and returns false.
@@ -145,7 +144,7 @@ public class JSONObject
         JSONObject v = ReadValue(text, ref pos);
         SkipSpace(text, ref pos);
         if (v == null || pos != text.Length) return false;
-        type = v.type; list = v.list; keys = v.keys; str = v.str; n = v.n; n1 = v.n1; l = v.l; b = v.b;
+        type = v.type; list = v.list; keys = v.keys; str = v.str; n = v.n; l = v.l; b = v.b;
         return true;
     }
 
