@@ -26,7 +26,7 @@ public static class Program
             Console.WriteLine("usage: host COMMAND [ARGS]; commands: " + string.Join(", ", commands.Keys.OrderBy(k => k)));
             return 1;
         }
-        SetPaths(FindRoot(), Path.Combine(Environment.GetEnvironmentVariable("HOST_DATA") ?? Path.Combine(Path.GetTempPath(), "cardbattle-host")));
+        SetPaths(FindRoot(), Environment.GetEnvironmentVariable("HOST_DATA") ?? Path.Combine(Path.GetTempPath(), "cardbattle-host"));
         commands[args[0]].Invoke(null, new object[] { args.Skip(1).ToArray() });
         return 0;
     }
