@@ -210,7 +210,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject r in s_roots) foreach (Transform t in r.GetComponentsInChildren<Transform>(true)) { t.m_destroyed = true; foreach (Component c in t.gameObject.m_components) c.m_destroyed = true; }
+			foreach (GameObject r in s_roots) foreach (Transform t in r.GetComponentsInChildren<Transform>(true)) { t.gameObject.m_destroyed = true; foreach (Component c in t.gameObject.m_components) c.m_destroyed = true; }
 			s_roots.Clear();
 			s_coroutines.Clear();
 			s_pending.Clear();
