@@ -266,8 +266,9 @@ namespace UnityEngine
 			foreach (Behaviour b in live) if (b.isActiveAndEnabled) Send(b, "Update");
 			foreach (Coroutine c in s_coroutines.ToArray()) if (c.m_owner && c.m_owner.gameObject.activeInHierarchy) { if (c.m_frame != Time.frameCount) c.Tick(); } else c.m_done = true;
 			s_coroutines.RemoveAll(c => c.m_done);
-			foreach (Animator a in Live().OfType<Animator>()) a.Advance();
-			foreach (Behaviour b in Live()) if (b.m_started) Send(b, "LateUpdate");
+			IEnumerable<Behaviour> late = Live(); // animators advancing change no object or behaviour
+			foreach (Animator a in late.OfType<Animator>()) a.Advance();
+			foreach (Behaviour b in late) if (b.m_started) Send(b, "LateUpdate");
 			foreach (Camera cam in Live().OfType<Camera>()) if (cam.targetTexture) cam.Render();
 			OnFrame?.Invoke(dt);
 			foreach (KeyValuePair<Object, float> p in s_pending.ToArray())
