@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// Lookups and shared actions of the battle scene. The battle's main UI runs in Lua: what it shows is
@@ -201,11 +202,7 @@ public static class BattleSceneUtil
     /// </summary>
     public static void UpdateAllCardHP(List<Summoner> player_list, List<Summoner> enemy_list, bool need_tween)
     {
-        foreach (Summoner summoner in player_list)
-        {
-            summoner.SetHP(summoner.battleCharacterInfo.battle_info.current_hp);
-        }
-        foreach (Summoner summoner in enemy_list)
+        foreach (Summoner summoner in player_list.Concat(enemy_list))
         {
             summoner.SetHP(summoner.battleCharacterInfo.battle_info.current_hp);
         }

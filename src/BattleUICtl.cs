@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// The battle's fighter info containers: the status views under it, with their attack speed progress and arrows.
@@ -27,11 +28,7 @@ public class BattleUICtl : MonoBehaviour
 
     public void UpdateCharacterAttackSpeedProgress(List<Summoner> player_list, List<Summoner> enemy_list, bool need_tween)
     {
-        foreach (Summoner summoner in player_list)
-        {
-            summoner.statusView.SetText("speed", summoner.battleCharacterInfo.battle_info.current_speed_progress.ToString());
-        }
-        foreach (Summoner summoner in enemy_list)
+        foreach (Summoner summoner in player_list.Concat(enemy_list))
         {
             summoner.statusView.SetText("speed", summoner.battleCharacterInfo.battle_info.current_speed_progress.ToString());
         }
@@ -39,11 +36,7 @@ public class BattleUICtl : MonoBehaviour
 
     public void HideAllArrow(List<Summoner> player_list, List<Summoner> enemy_list)
     {
-        foreach (Summoner summoner in player_list)
-        {
-            summoner.statusView.SetArrowVisible(false);
-        }
-        foreach (Summoner summoner in enemy_list)
+        foreach (Summoner summoner in player_list.Concat(enemy_list))
         {
             summoner.statusView.SetArrowVisible(false);
         }
