@@ -26,7 +26,7 @@ public static class LuaCommand
 		add(2);
 		add(5);
 
-		greet = (Action<string>)DelegateFactory.RemoveDelegate(greet, L.GetFunction("greet"));
+		greet = (Action<string>)DelegateFactory.RemoveDelegate(greet, greet);
 		isEven = (Predicate<int>)DelegateFactory.RemoveDelegate(isEven, L.GetFunction("is_even"));
 		descending = (Comparison<int>)DelegateFactory.RemoveDelegate(descending, L.GetFunction("descending"));
 		add = (Action<int>)DelegateFactory.RemoveDelegate(add, add);

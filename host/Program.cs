@@ -48,6 +48,7 @@ public static class Program
     public static void SetPaths(string root, string persistent)
     {
         EngineLoop.Reset();
+        Database.Clear();
         Directory.CreateDirectory(persistent);
         Application.dataPath = Path.Combine(root, "Assets");
         Application.streamingAssetsPath = Path.Combine(Application.dataPath, "StreamingAssets");

@@ -122,6 +122,7 @@ public class AssetUpdateManager
         m_local_file_data = new JSONObject();
         m_update_file_data = new JSONObject();
         m_raw_file_data = new JSONObject();
+        m_local_server_file_data = new JSONObject();
 
         SPLIT_CHAR = new string[] {SPLIT};
 

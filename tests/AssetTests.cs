@@ -96,7 +96,20 @@ public class AssetTests : IDisposable
     {
         Publish(("a.txt---.force", Bytes("alpha")));
         File.WriteAllText(m_root + "/svr/base/a.txt---.force.1", "tampered");
-        Update(1);
+        var log = new StringWriter();
+        var stdout = Console.Out;
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            AssetUpdateManager.Init();
+            AssetUpdateManager.LoadMeta();
+            Assert.True(AssetsCommand.Run(30));
+            AssetUpdateManager.CheckBaseFile(new Dictionary<string, List<string>> { { "base", new List<string>() } });
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!log.ToString().Contains("md5 download") && watch.Elapsed.TotalSeconds < 30) { EngineLoop.Step(); System.Threading.Thread.Sleep(10); }
+        }
+        finally { Console.SetOut(stdout); }
+        Assert.Contains("md5 download", log.ToString());
         Assert.False(AssetUpdateManager.IsFinishedBaseUpdate());
         Assert.False(File.Exists(Local("a.txt")));
         AssetUpdateManager.Init();
@@ -125,6 +138,11 @@ public class AssetTests : IDisposable
     {
         Publish(("a.txt---.force", Bytes("alpha")));
         Update(5);
+        // A valid package record without the server file list: the records start empty and the files come again.
+        File.Delete(AssetUpdateManager.GetAssetPath() + AssetUpdateManager.SVR_FILE_LIST_NAME);
+        Assert.Equal(5, Update(5));
+        Assert.True(AssetUpdateManager.IsFinishedBaseUpdate());
+        Assert.Equal("alpha", File.ReadAllText(Local("a.txt")));
         File.WriteAllText(AssetUpdateManager.GetAssetPath() + AssetUpdateManager.ASSET_PKG_NAME, "{\"pkg\":{\"base\":");
         AssetUpdateManager.Init();
         AssetUpdateManager.LoadMeta();

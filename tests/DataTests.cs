@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using Xunit;
 
 public class DataTests
@@ -69,12 +70,7 @@ public class DataTests
 	[Fact]
 	public void SpreadsheetsGiveBulletsAndHitsAndKeepFirstOfRepeatedId()
 	{
-		var log = new StringWriter();
-		var stdout = Console.Out;
-		Console.SetOut(log);
-		try { SkillShowExcel.LoadExcel(); }
-		finally { Console.SetOut(stdout); }
-		Assert.Contains("786", log.ToString());
+		Assert.DoesNotContain("Error", TestEnv.Log(SkillShowExcel.LoadExcel));
 
 		SkillShow show;
 		Assert.True(SkillShowExcel.TryGetSkillShowById(104, false, out show));
@@ -82,15 +78,32 @@ public class DataTests
 		Assert.Equal(0.5f, show.bulletList[0][0].bullet.return_time);
 		Assert.Equal("E_thunder", show.bulletList[0][0].bullet.effect.fileName);
 		Assert.Equal(new List<float> { 0.1f, 0.2f }, show.play_attack_effect_info_list[0].attack_effect_info.damage_interval_list);
-		Assert.True(SkillShowExcel.TryGetSkillShowById(786, false, out show));
-		Assert.Equal(0.3f, show.play_attack_effect_info_list[0].play_time);
-		Assert.Null(show.bulletList);
 		Assert.True(SkillShowExcel.TryGetSkillShowById(103, true, out show));
 		Assert.Equal("E_thunder", show.cast_effect.fileName);
 
 		DungeonConfigExcelData.Init();
 		Assert.Equal("enemy_B", DungeonConfigExcelData.GetGameFloorLevelConfigById(2)[1].enemy_position);
 		Assert.Equal(4, DungeonConfigExcelData.GetGameCampPositionById("enemy_B")[3].list.Count);
+
+		// A second workbook whose row 103A is renamed 786, an id that the first one holds too.
+		string shipped = Path.Combine(UnityEngine.Application.dataPath, "Warrior/WarriorExcelConfig");
+		string dir = TestEnv.Setup();
+		string excel = Directory.CreateDirectory(Path.Combine(dir, "Warrior/WarriorExcelConfig")).FullName;
+		File.Copy(Path.Combine(shipped, "skill.xlsx"), Path.Combine(excel, "skill.xlsx"));
+		File.Copy(Path.Combine(shipped, "skill_v3.xlsx"), Path.Combine(excel, "skill_v3.xlsx"));
+		using (var zip = ZipFile.Open(Path.Combine(excel, "skill_v3.xlsx"), ZipArchiveMode.Update))
+		{
+			var entry = zip.GetEntry("xl/sharedStrings.xml");
+			string text;
+			using (var reader = new StreamReader(entry.Open())) text = reader.ReadToEnd();
+			entry.Delete();
+			using (var writer = new StreamWriter(zip.CreateEntry("xl/sharedStrings.xml").Open())) writer.Write(text.Replace("<t>103A</t>", "<t>786</t>"));
+		}
+		UnityEngine.Application.dataPath = dir;
+		Assert.Contains("786", TestEnv.Log(SkillShowExcel.LoadExcel));
+		Assert.True(SkillShowExcel.TryGetSkillShowById(786, false, out show));
+		Assert.Equal(0.3f, show.play_attack_effect_info_list[0].play_time);
+		Assert.Null(show.bulletList);
 	}
 
 	[Fact]
@@ -98,9 +111,13 @@ public class DataTests
 	{
 		string dir = TestEnv.Setup();
 		File.WriteAllText(Path.Combine(dir, "op_skill_show.json"), "{\"786\": {");
+		File.WriteAllText(Path.Combine(dir, "op_default_skill_effect.json"), "[1]");
 		UnityEngine.Application.streamingAssetsPath = dir;
 		Assert.False(new CardBattleConfigBaseData().InitBaseData("op_skill_show"));
 		Assert.False(new CardBattleConfigBaseData().InitBaseData("op_general_effect"));
+		// A table that is not of its shape releases its one item's bytes: a retry finds none.
+		Assert.False(new CardBattleConfigBaseData().InitBaseData("op_default_skill_effect"));
+		Assert.Contains("bytes no exist", TestEnv.Log(() => new CardBattleConfigBaseData().InitBaseData("op_default_skill_effect")));
 	}
 
 	[Fact]

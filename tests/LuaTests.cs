@@ -77,4 +77,12 @@ public class LuaTests
 		Assert.Contains("System.Func<System.Int32>", e.Message);
 		Assert.False(((Predicate<int>)DelegateFactory.CreateDelegate(typeof(Predicate<int>)))(2));
 	}
+
+	[Fact]
+	public void HostCommandWithoutAFunctionStillRemovesEveryDelegate()
+	{
+		string file = System.IO.Path.Combine(TestEnv.Setup(), "no_greet.lua");
+		System.IO.File.WriteAllText(file, "function is_even(n) return n % 2 == 0 end function descending(a, b) return b - a end counter = { name = 'c', total = 0 } function add(self, n) end");
+		Assert.Contains("after removal: no delegates left", TestEnv.Log(() => LuaCommand.Lua(new[] { file })));
+	}
 }

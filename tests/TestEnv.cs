@@ -16,6 +16,17 @@ public static class TestEnv
         return persistent;
     }
 
+    /// What the action prints.
+    public static string Log(System.Action action)
+    {
+        var log = new StringWriter();
+        var stdout = System.Console.Out;
+        System.Console.SetOut(log);
+        try { action(); }
+        finally { System.Console.SetOut(stdout); }
+        return log.ToString();
+    }
+
     private static string Root([CallerFilePath] string file = "")
     {
         return Path.GetDirectoryName(Path.GetDirectoryName(file));
