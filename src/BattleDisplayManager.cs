@@ -41,6 +41,8 @@ public class BattleDisplayManager : MonoBehaviour
         foreach (Summoner summoner in GlobalData.playerList.Concat(GlobalData.enemyList)) Destroy(summoner.gameObject);
         Transform scene_root = BattleSceneUtil.GetSceneRoot().Find("scene_root");
         if (scene_root.childCount > 0) SimpleObjectPool.instance.AddToPool(scene_root.GetChild(0).gameObject);
+        Transform chest = BattleSceneUtil.GetSceneRoot().Find("chest");
+        if (chest != null) Destroy(chest.gameObject);
 
         JSONObject setting = input["display_setting"];
         GlobalData = new BattleGlobalData();
@@ -99,6 +101,8 @@ public class BattleDisplayManager : MonoBehaviour
             {
                 BDOneCardAttack attack = (BDOneCardAttack)step["attack"];
                 Debug.Log("BattleDisplay attack: " + attack.attacker.base_info.card_name + " uses " + attack.used_skill.skill_name + " on " + attack.target.base_info.card_name);
+                // Changes since the last attack, such as damage over time, a skipped turn or a buff that ran out.
+                BattleSceneUtil.HandleBuffDisplay((BDBuffDisplay)step["buff_display"], GlobalData, false);
                 yield return m_skill_player.PlaySkill(attack, state_mgr.StepShown, false);
                 continue;
             }

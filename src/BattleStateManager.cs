@@ -277,7 +277,7 @@ public class BattleStateManager
                 BDOneCardAttack attack = Attack(card, skill, type);
                 if (is_manual)
                     dungeon.static_info.verify_info.manual_sequence_dict[dungeon.cur_round_num] = new BSMVerifyManualSequence { round = dungeon.cur_round_num, skill_id = skill.skill_id, selected_card_id = attack.target.base_info.id };
-                yield return Step("attack", "attack", attack);
+                yield return Step("attack", "attack", attack, "buff_display", TakeBuffDisplay());
 
                 if (type == EnumBSMAttackType.ComboAtk || info.is_dead || Alive(dungeon.cur_level_info.enemy_list).Count == 0 || Alive(dungeon.cur_level_info.player_list).Count == 0
                     || Rand() >= info.continue_round_rate)
@@ -319,7 +319,7 @@ public class BattleStateManager
     {
         BSMRoundInfo round = DungeonInfo.cur_level_info.cur_round_info;
         List<BSMCard> camp = Camp(card, skill.target_camp);
-        BDOneCardAttack attack = new BDOneCardAttack { attacker = card, used_skill = skill, attack_type = type, buff_display = TakeBuffDisplay() };
+        BDOneCardAttack attack = new BDOneCardAttack { attacker = card, used_skill = skill, attack_type = type };
         attack.target = round.cur_target = Targets(camp, EnumBSMTargetType.Single, card, false)[0];
         round.selected_skill = round.cur_used_skill = skill;
         skill.cur_cd = skill.max_cd;
@@ -427,9 +427,13 @@ public class BattleStateManager
     /// <summary>
     /// Lands the effect on its targets by its rate; a debuff also by effect hit against resist
     /// (unless it ignores resist), within the debuff caps. It stacks or refreshes by its flag.
+    /// A single-target effect of an attack lands on no one once the attack's target is dead.
     /// </summary>
     private void ApplyEffect(BSMCard caster, EnumBSMTargetCamp camp, BSMEffect effect, BDBuffDisplay display)
     {
+        BSMCard chosen = DungeonInfo.cur_level_info.cur_round_info.cur_target;
+        if (effect.target_type == EnumBSMTargetType.Single && chosen != null && chosen.battle_info.is_dead)
+            return;
         foreach (BSMCard target in Targets(Camp(caster, camp), effect.target_type, caster, false))
         {
             BSMCardBattleInfo info = target.battle_info;
@@ -453,12 +457,12 @@ public class BattleStateManager
             {
                 same = new BSMBuffBase { type = (EnumBSMEffectType)GameData.GetSkillEffectByID(effect.effect_id).list[0] };
                 info.buff_list.Add(same);
+                BuffChange(display, target, effect.effect_id, EnumBDBuffChange.Add);
             }
             same.effect = effect;
             same.round = effect.round_duration;
             same.add_round = DungeonInfo.cur_round_num;
             UpdateImpact(target);
-            BuffChange(display, target, effect.effect_id, EnumBDBuffChange.Add);
         }
     }
 
@@ -561,7 +565,7 @@ public class BattleStateManager
         return m_log[key];
     }
 
-    // The chosen or first living card for Single, every living one of the camp for All, the
+    // The attack's target or first living card for Single, every living one of the camp for All, the
     // caster for Self; dead cards instead for a resurgence.
     private List<BSMCard> Targets(List<BSMCard> camp, EnumBSMTargetType type, BSMCard caster, bool is_dead)
     {
@@ -570,7 +574,7 @@ public class BattleStateManager
         List<BSMCard> list = camp.FindAll(card => card.battle_info.is_dead == is_dead);
         if (type == EnumBSMTargetType.Single && list.Count > 1)
         {
-            BSMCard chosen = DungeonInfo.cur_level_info.cur_round_info.selected_target;
+            BSMCard chosen = DungeonInfo.cur_level_info.cur_round_info.cur_target;
             return new List<BSMCard> { list.Contains(chosen) ? chosen : list[0] };
         }
         return list;

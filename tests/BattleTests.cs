@@ -111,7 +111,7 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
-	public void CoolingSkillWaitsAndStunSkipsATurn()
+	public void CoolingSkillWaitsAndStunSkipsATurnShownBeforeTheAttackThatKillsTheCard()
 	{
 		BSMCard[] cards = Duel(Input(new[] { 1002 }, new[] { 1001 }), 786, 101);
 		var used = new List<int>();
@@ -127,10 +127,42 @@ public class BattleTests : IDisposable
 		cards = Duel(Input(new[] { 1002 }, new[] { 1001 }), 786, 104);
 		cards[0].base_info.senior_skill_use_rate = cards[0].battle_info.effect_hit = 10000;
 		Assert.Equal(104, NextAttack().used_skill.skill_id);
-		BDOneCardAttack next = NextAttack();
-		Assert.Equal((cards[0], 786), (next.attacker, next.used_skill.skill_id));
-		Assert.Contains(next.buff_display.item_list, i => i.card == cards[1] && i.change == EnumBDBuffChange.SkipTurn);
-		Assert.Empty(cards[1].battle_info.buff_list);
+		cards[1].battle_info.current_hp = 1;
+		Hashtable step = Next("attack");
+		BDOneCardAttack next = (BDOneCardAttack)step["attack"];
+		Assert.Equal((cards[0], 786, true), (next.attacker, next.used_skill.skill_id, cards[1].battle_info.is_dead));
+		Assert.Contains(((BDBuffDisplay)step["buff_display"]).item_list, i => i.card == cards[1] && i.change == EnumBDBuffChange.SkipTurn);
+		Assert.DoesNotContain(next.buff_display.item_list, i => i.card == cards[1]);
+	}
+
+	[Fact]
+	public void ARefreshedBuffIsAddedOnce()
+	{
+		BSMCard[] cards = Duel(Input(new[] { 2004 }, new[] { 1001 }), 107);
+		cards[0].base_info.skill_list[0].max_cd = 0;
+		var items = new List<BDBuffDisplay.Item>();
+		for (int used = 0; used < 2; )
+		{
+			BDOneCardAttack attack = NextAttack();
+			if (attack.attacker != cards[0])
+				continue;
+			items.AddRange(attack.attack_segment_list[0].buff_display.item_list);
+			used++;
+		}
+		Assert.Single(cards[0].battle_info.buff_list, b => b.effect.effect_id == 5);
+		Assert.Single(items, i => i.change == EnumBDBuffChange.Add);
+	}
+
+	[Fact]
+	public void ASingleTargetEffectFollowsTheAttacksTargetAndLandsOnNoOneOnceItIsDead()
+	{
+		GameData.GetBattleConst().a13 = 10000;
+		BSMCard[] cards = Duel(Input(new[] { 1002 }, new[] { 1001, 1001 }), 104);
+		cards[0].battle_info.effect_hit = 10000;
+		cards[1].battle_info.current_hp = 1;
+		BDOneCardAttack attack = NextAttack();
+		Assert.Equal((cards[1], true), (attack.target, cards[1].battle_info.is_dead));
+		Assert.Empty(attack.attack_segment_list[0].buff_display.item_list);
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class DisplayTests
     }
 
     [Fact]
-    public void BattleIsShownFromPlacedFightersToTheWinWithItsChest()
+    public void BattleIsShownFromPlacedFightersToTheWinWithItsChestAndALaterLossHasNone()
     {
         BattleGlobalData data = Start(new[] { 1006, 2006, 3006 }, new[] { 1001 });
         Assert.True(EngineLoop.RunUntil(() => data.playerList.Count > 0 && !data.is_in_pass_level, 10));
@@ -31,6 +31,18 @@ public class DisplayTests
         Assert.Equal(1, BattleStateManager.GetInstance().DungeonInfo.is_win);
         Assert.NotNull(BattleSceneUtil.GetSceneRoot().Find("chest"));
         Assert.All(data.playerList.Where(p => !p.is_die), p => Assert.Equal("Win", p.GetComponent<Animator>().CurrentStateName));
+
+        HostShell.Execute("click " + UI + "finish_btn");
+        foreach (string slot in new[] { "player_root/card_root/0 3001", "player_root/card_root/1 0", "player_root/card_root/2 0", "monster_root/card_root/1 1006" })
+        {
+            HostShell.Execute("click Simulator/setup/" + slot.Split(' ')[0]);
+            HostShell.Execute("type Simulator/setup/card_id_input " + slot.Split(' ')[1]);
+        }
+        HostShell.Execute("click Simulator/setup/start_btn");
+        data = BattleDisplayManager.instance.GlobalData;
+        Assert.True(EngineLoop.RunUntil(() => data.resume_param.ContainsKey("dungeon_end"), 120));
+        Assert.Equal(0, BattleStateManager.GetInstance().DungeonInfo.is_win);
+        Assert.Null(BattleSceneUtil.GetSceneRoot().Find("chest"));
     }
 
     [Fact]
