@@ -427,12 +427,12 @@ public class BattleStateManager
     /// <summary>
     /// Lands the effect on its targets by its rate; a debuff also by effect hit against resist
     /// (unless it ignores resist), within the debuff caps. It stacks or refreshes by its flag.
-    /// A single-target effect of an attack lands on no one once the attack's target is dead.
+    /// A single-target effect on the camp of the attack's target lands on no one once that target is dead.
     /// </summary>
     private void ApplyEffect(BSMCard caster, EnumBSMTargetCamp camp, BSMEffect effect, BDBuffDisplay display)
     {
         BSMCard chosen = DungeonInfo.cur_level_info.cur_round_info.cur_target;
-        if (effect.target_type == EnumBSMTargetType.Single && chosen != null && chosen.battle_info.is_dead)
+        if (effect.target_type == EnumBSMTargetType.Single && Camp(caster, camp).Contains(chosen) && chosen.battle_info.is_dead)
             return;
         foreach (BSMCard target in Targets(Camp(caster, camp), effect.target_type, caster, false))
         {
