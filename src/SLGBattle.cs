@@ -75,7 +75,7 @@ public class SLGBattle : MonoBehaviour
             case SLGBattleSceneState.AfterWallFall:
                 if (m_time >= FightTime)
                 {
-                    // Deaths come with hits; sides that no late hit reached come down to their end share here.
+                    // Deaths come with hits; groups that no late hit reached come down to their end share here.
                     m_attacker.TakeDamage(DieShare);
                     m_defender.TakeDamage(DieShare);
                     m_state = SLGBattleSceneState.CaptureGeneral;
@@ -120,7 +120,9 @@ public class SLGBattle : MonoBehaviour
 
     /// <summary>
     /// One group a begin troop, with the model number of its template, at its formation's next
-    /// center; the defender's side mirrors the attacker's through symmetric_center.
+    /// center; past the config's centers, each further troop of a type stands one more step (the
+    /// gap between the last two centers) along their line. The defender's side mirrors the
+    /// attacker's through symmetric_center.
     /// </summary>
     private void BuildRegiment(SLGBattleRegiment regiment, SLGBattleRegiment enemy, List<SLGBattleInputTroop> begin, List<SLGBattleInputTroop> end)
     {
@@ -136,6 +138,9 @@ public class SLGBattle : MonoBehaviour
             type_count[troop.m_type] = index + 1;
             SLGBattleTemplate template = m_const.template_list[m_input.template_index].Find(t => t.m_min <= troop.m_num && troop.m_num <= t.m_max);
             SLGBattleFormation formation = m_const.formation_config_dict[troop.m_type];
+            int last = formation.m_center_list.Count - 1;
+            Vector3 group_center = index <= last ? formation.m_center_list[index]
+                : formation.m_center_list[last] + (formation.m_center_list[last] - formation.m_center_list[last - 1]) * (index - last);
             SLGBattleInputTroop end_troop = end.Find(t => t.m_id == troop.m_id);
             SLGBattleGroup group = new SLGBattleGroup();
             group.m_type = troop.m_type;
@@ -149,7 +154,7 @@ public class SLGBattle : MonoBehaviour
             {
                 Transform model = SLGBattleResourceManager.GetObject((SLGBattleResourceType)troop.m_type).transform;
                 model.SetParent(group_root);
-                Vector3 pos = formation.m_center_list[index] + formation.m_relative_pos_list[i];
+                Vector3 pos = group_center + formation.m_relative_pos_list[i];
                 model.position = is_attacker ? pos : new Vector3(2 * center.x - pos.x, pos.y, 2 * center.z - pos.z);
                 model.localScale = Vector3.one * m_const.troop_scale_dict[troop.m_type];
                 group.m_trans_list.Add(model);

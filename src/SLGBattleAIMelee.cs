@@ -77,8 +77,9 @@ public class SLGBattleAIMelee : SLGBattleAITroop
     }
 
     /// <summary>
-    /// A moving soldier attacks once an enemy model is within its range, or at once when the group
-    /// takes a new target; without a living target it idles.
+    /// A moving soldier attacks once it has started walking, so that StateAttack steers it at its
+    /// target model (Move keeps the heading it took at the start), or sooner once an enemy model is
+    /// within its range or the group takes a new target; without a living target it idles.
     /// </summary>
     protected override void StateAfterWallFall()
     {
@@ -100,7 +101,7 @@ public class SLGBattleAIMelee : SLGBattleAITroop
             {
                 single.ChangeTarget();
             }
-            if (single.State == SLGBattleMeleeSingleState.Move && (m_target != old_target || TargetInRange(single.Trans.position)))
+            if (single.State == SLGBattleMeleeSingleState.Move && (single.MoveStarted || m_target != old_target || TargetInRange(single.Trans.position)))
             {
                 single.State = SLGBattleMeleeSingleState.Attack;
             }

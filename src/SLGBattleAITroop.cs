@@ -96,12 +96,12 @@ public class SLGBattleAITroop : MonoBehaviour
     }
 
     /// <summary>
-    /// A hit brings the side's groups down to their share of the deaths so far (see
-    /// SLGBattle.DieShare), so that each side ends near its end troops.
+    /// A hit brings the struck group down to its share of the deaths so far (see SLGBattle.DieShare);
+    /// groups that no late hit reached come down at the fight's end.
     /// </summary>
     public void TakeDamage()
     {
-        m_battle_group.m_regiment.TakeDamage(m_battle.DieShare);
+        m_battle_group.TakeDamage(m_battle.DieShare);
     }
 
     protected virtual void ToStateReady()

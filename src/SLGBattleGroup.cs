@@ -41,6 +41,19 @@ public class SLGBattleGroup
         return m_alive_model_num - Mathf.CeilToInt(model_num - (model_num - m_end_model_num) * share);
     }
 
+    // Kills models down to this share of the battle's deaths; once all are due, the troop is at its end number.
+    public void TakeDamage(float share)
+    {
+        while (AliveOverShare(share) > 0)
+        {
+            KillModel();
+        }
+        if (share >= 1)
+        {
+            m_current_num = m_end_num;
+        }
+    }
+
     public void KillModel()
     {
         int i = m_trans_alive_list.IndexOf(true);

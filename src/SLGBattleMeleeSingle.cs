@@ -66,6 +66,11 @@ internal class SLGBattleMeleeSingle : MonoBehaviour
         set { m_pause = value; }
     }
 
+    public bool MoveStarted
+    {
+        get { return m_move_started; }
+    }
+
     public float AttackInterval
     {
         get { return m_attack_interval; }

@@ -20,10 +20,7 @@ public class SLGBattleRegiment
     {
         foreach (SLGBattleGroup group in m_group_list)
         {
-            while (group.AliveOverShare(share) > 0)
-            {
-                group.KillModel();
-            }
+            group.TakeDamage(share);
         }
     }
 }

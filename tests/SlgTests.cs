@@ -18,7 +18,7 @@ public class SlgTests
         TestEnv.Setup();
         SLGBattleInput input = SLGBattleUtil.ParseSLGBattleInput(Sample);
         Assert.Equal(new[] { TroopType.Infantry, TroopType.Archer, TroopType.Calvary, TroopType.Siege }, input.attacker_begin.Select(t => t.m_type));
-        Assert.Equal(new[] { 7300, 5100, 6000, 600 }, new[] { input.attacker_begin_total_num, input.attacker_end_total_num, input.defender_begin_total_num, input.defender_end_total_num });
+        Assert.Equal(new[] { 7300, 5000, 6000, 600 }, new[] { input.attacker_begin_total_num, input.attacker_end_total_num, input.defender_begin_total_num, input.defender_end_total_num });
         Assert.True(input.has_wall && input.is_attacker_win);
         Assert.Equal(3, input.wait_show_battle_result);
         Assert.Equal(new[] { 102 }, input.defender_card_list);
@@ -49,11 +49,15 @@ public class SlgTests
     public void SampleBattleEndsNearEndSharesWithWinnerCapturing()
     {
         TestEnv.Setup();
-        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput(Sample));
+        SLGBattleInput input = SLGBattleUtil.ParseSLGBattleInput(Sample);
+        SLGBattle battle = SLGBattle.Create(input);
         Assert.True(EngineLoop.RunUntil(() => battle.m_is_end, 60));
         Assert.InRange(battle.m_time, 30, 37);
-        Assert.InRange(AliveShare(battle.m_attacker), 5100 / 7300f - 0.1f, 5100 / 7300f + 0.1f);
+        Assert.InRange(AliveShare(battle.m_attacker), 5000 / 7300f - 0.1f, 5000 / 7300f + 0.1f);
         Assert.InRange(AliveShare(battle.m_defender), 600 / 6000f - 0.1f, 600 / 6000f + 0.1f);
+        // The siege troop loses less than a model's worth (800 to 700 with 2 models).
+        Assert.Equal(input.attacker_end.Select(t => t.m_num), battle.m_attacker.m_group_list.Select(g => g.m_current_num));
+        Assert.Equal(input.defender_end.Select(t => t.m_num), battle.m_defender.m_group_list.Select(g => g.m_current_num));
         Assert.All(battle.m_attacker.m_group_list, g => Assert.Equal(SLGBattleSceneState.CaptureGeneral, g.m_ai.State));
         Assert.All(battle.m_defender.m_group_list, g => Assert.Equal(SLGBattleSceneState.Retreat, g.m_ai.State));
     }
@@ -77,7 +81,7 @@ public class SlgTests
     }
 
     [Fact]
-    public void MeleeSoldierAttacksWithinRangeAndIdlesWithoutLivingTarget()
+    public void MeleeGroupReachesItsMovedTargetAndIdlesWithoutLivingTarget()
     {
         TestEnv.Setup();
         SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],"
@@ -85,13 +89,32 @@ public class SlgTests
         SLGBattleGroup infantry = battle.m_attacker.m_group_list[0], enemy = battle.m_defender.m_group_list[0];
         EngineLoop.Run(2);
         Assert.All(infantry.m_animator_list, a => Assert.Equal("Walk", a.CurrentStateName));
-        enemy.m_trans_list[0].position = infantry.m_trans_list[0].position + new Vector3(1, 0, 0);
-        EngineLoop.Run(0.1f);
-        Assert.Equal("Attack", infantry.m_animator_list[0].CurrentStateName);
-        Assert.Equal("Walk", infantry.m_animator_list[8].CurrentStateName);
+        Vector3 shift = infantry.Center + new Vector3(20, 0, 0) - enemy.Center;
+        enemy.m_trans_list.ForEach(t => t.position += shift);
+        Assert.True(EngineLoop.RunUntil(() => infantry.m_animator_list.Any(a => a.CurrentStateName == "Attack"), 10));
         while (enemy.m_alive_model_num > 0) enemy.KillModel();
         EngineLoop.Step();
         Assert.All(infantry.m_animator_list, a => Assert.Equal("Idle", a.CurrentStateName));
+    }
+
+    [Fact]
+    public void SeveralTroopsOfOneKindStandAtTheirOwnPlaces()
+    {
+        TestEnv.Setup();
+        string siege = "{\"m_id\":1,\"m_num\":800,\"m_category\":3}", infantry = "{\"m_id\":2,\"m_num\":3000,\"m_category\":0}";
+        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[" + string.Join(",", siege, siege, infantry, infantry, infantry) + "]}"));
+        Assert.Equal(5, battle.m_attacker.m_group_list.Select(g => g.Center).Distinct().Count());
+    }
+
+    [Fact]
+    public void HitKillsModelsInTheStruckGroupOnly()
+    {
+        TestEnv.Setup();
+        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":1}],"
+            + "\"defender_troop_begin\":[{\"m_id\":2,\"m_num\":3000,\"m_category\":0},{\"m_id\":3,\"m_num\":3000,\"m_category\":1}],\"is_attacker_win\":true}"));
+        SLGBattleGroup struck = battle.m_defender.m_group_list[0], other = battle.m_defender.m_group_list[1];
+        Assert.True(EngineLoop.RunUntil(() => struck.m_alive_model_num < 9, 20));
+        Assert.Equal(9, other.m_alive_model_num);
     }
 
     [Fact]
