@@ -1426,18 +1426,21 @@ public class AssetUpdateManager
     //客户端vs mac打包时大写冲突问题解决方式，客户端lua和文件名处理时全部使用小写规则
     private static StringBuilder m_full_name_sb = new StringBuilder(300);
     /// <summary>
-    /// Shared StringBuilder, so this must only be called from one thread at a time. The asset name
+    /// Shared StringBuilder, so each call holds its lock while it builds the name. The asset name
     /// is lower-cased but the package name is not.
     /// </summary>
     public static string GetAssetFullName(string pkg_name, string asset_name)
     {
-        m_full_name_sb.Length = 0;
-        m_full_name_sb.Append(GetAssetPath());
-        m_full_name_sb.Append("/");
-        m_full_name_sb.Append(pkg_name);
-        m_full_name_sb.Append("/");
-        m_full_name_sb.Append(asset_name.ToLower());
-        return m_full_name_sb.ToString();
+        lock (m_full_name_sb)
+        {
+            m_full_name_sb.Length = 0;
+            m_full_name_sb.Append(GetAssetPath());
+            m_full_name_sb.Append("/");
+            m_full_name_sb.Append(pkg_name);
+            m_full_name_sb.Append("/");
+            m_full_name_sb.Append(asset_name.ToLower());
+            return m_full_name_sb.ToString();
+        }
     }
 
     //忽略大小写冲突规则

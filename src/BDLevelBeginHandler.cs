@@ -48,9 +48,9 @@ public class BDLevelBeginHandler : BDHandler
 		BattleCamAnimatorCtl cam_ani_ctl = BattleSceneUtil.GetBattleCamAnimatorCtl ();
 		// Boss出场动画(只有二级以上boss才有动画)
 		bool is_play_boss_enter_animation = false;
-		// The boss entrance plays only once per floor, only when the level has a camera and its
-		// asset is already downloaded.
-		if (!battleGlobalData.static_info.have_seen_boss
+		// The boss entrance plays only once per floor, only from the second level on, only when
+		// the level has a camera and its asset is already downloaded.
+		if (current_level_index > 0 && !battleGlobalData.static_info.have_seen_boss
 		    && battleGlobalData.current_level_config.boss_enter_camera != null
 		    && BattleSceneUtil.IsEffectAssetDownloaded (battleGlobalData.current_level_config.boss_enter_camera)) {
 			is_play_boss_enter_animation = true;

@@ -40,10 +40,10 @@ public class BSMCardSkillModel
     public static BSMSkill GetSkillByIdLevel(int skill_id,int level)
     {
         var result = new BSMSkill();
+        result.skill_id = skill_id;
         var game_card_skill_info = GameData.GetCardSkillByID(skill_id);
         if (game_card_skill_info != null)
         {
-            result.skill_id = skill_id;
             result.skill_level = level;
 
             result.skill_type = (EnumBSMSkillType)game_card_skill_info.a[0];

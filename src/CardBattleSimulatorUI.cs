@@ -79,9 +79,17 @@ public class CardBattleSimulatorUI : MonoBehaviour
                 NGUITools.SetActive(skill_btn.gameObject, false);
             }
         }
-        // Child 0 is always selected and disabled, even when gray. If state_list is empty it is
-        // hidden but still recorded as selected. The grid needs at least one child.
-        SetSkillBtnSelected(skill_grid.GetChild(0));
+        // Child 0 is selected and disabled unless it is gray: a gray one stays gray and nothing is
+        // selected. If state_list is empty it is hidden but still recorded as selected. The grid
+        // needs at least one child.
+        if (len1 > 0 && state_list[0].gray)
+        {
+            m_selected_skill_btn = null;
+        }
+        else
+        {
+            SetSkillBtnSelected(skill_grid.GetChild(0));
+        }
         skill_grid.GetComponent<UIGrid>().Reposition();
     }
     
@@ -114,8 +122,11 @@ public class CardBattleSimulatorUI : MonoBehaviour
     public void OnSkillBtnClick(Transform trans)
     {
         int skill_id = int.Parse(Util.GetParamList(trans.name)[0]);
-        // Relies on SetSkillBtnState having set a selection first.
-        SetSkillBtnUnSelected(m_selected_skill_btn);
+        // Relies on SetSkillBtnState having run first; a gray child 0 leaves no selection.
+        if (m_selected_skill_btn != null)
+        {
+            SetSkillBtnUnSelected(m_selected_skill_btn);
+        }
         SetSkillBtnSelected(trans);
         // The id is passed as a JSON string under the key "str".
         Hashtable hashtable = new Hashtable();

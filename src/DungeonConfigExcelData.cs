@@ -30,8 +30,8 @@ public class DungeonConfigExcelData
         string path = string.Empty;
         path = Application.dataPath + "/Warrior/WarriorExcelConfig/dungeon_config.xlsx";
 
-        FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-        IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
+        using FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+        using IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
         // Walks every sheet and picks the two known ones by name; other sheets are skipped.
         do
         {

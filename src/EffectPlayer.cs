@@ -258,9 +258,11 @@ public class EffectPlayer : MonoBehaviour
         }
 
         // Only effects played with is_reuse go back to the pool, so pooled instances all came from
-        // the pool-aware path.
+        // the pool-aware path. They are pooled under the file name that the reuse looks up, not a
+        // custom name they were played with.
         if (is_reuse)
         {
+            effect.name = info.fileName;
             UnUseParticleEffect(effect);
         }
         else

@@ -84,10 +84,8 @@ internal class SLGBattleMeleeSingle : MonoBehaviour
         {
             m_trans = value;
             m_animator = m_trans.GetComponent<Animator>();
-            // This writes the field directly and skips ToStateMove, so the random start delay
-            // never runs and m_move_started stays false until State changes to Move through the
-            // property.
-            m_state = SLGBattleMeleeSingleState.Move;
+            // Through the property, so ToStateMove starts the random start delay.
+            State = SLGBattleMeleeSingleState.Move;
         }
     }
 
@@ -161,6 +159,8 @@ internal class SLGBattleMeleeSingle : MonoBehaviour
 
     protected virtual void ToStateAttack()
     {
+        // A pending delayed start of Move or AttackWall must not walk the attacking soldier.
+        StopAllCoroutines();
         m_target_group = m_parent.Target;
         // Picks the living enemy closest along x only, unlike FindNearestModel, which uses full
         // squared distance; the result is -1 when none are alive.

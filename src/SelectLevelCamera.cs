@@ -433,7 +433,8 @@ public class SelectLevelCamera:MonoBehaviour
 		// The next frame then measures only new movement.
 		cur_pos =  last_pos;
 
-		lastSpeed = dis_y;
+		// The same step as the path below, so the inertia target on release moves in path terms.
+		lastSpeed = dis_y / drag_factor;
 
 		
 		camera_path_percentage -= dis_y  /drag_factor;

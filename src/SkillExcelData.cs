@@ -59,8 +59,8 @@ public class SkillExcelData {
 	/// </summary>
 	private static void Load(string file_path)
 	{
-		FileStream stream = new FileStream (file_path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-		IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader (stream);
+		using FileStream stream = new FileStream (file_path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+		using IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader (stream);
 		for (;;)
 		{
 			if (excelReader.Name == "技能") {
@@ -113,15 +113,15 @@ public class SkillExcelData {
             }
 
             value_str = excelReader.GetString(2);
-            // Column 2 writes into move, which only exists when column 1 was filled; a distance
-            // without a destination throws.
-            if (!string.IsNullOrEmpty(value_str)) {
+            // Columns 2 and 3 write into move, which only exists when column 1 was filled; without
+            // a destination they are skipped.
+            if (skill_show.move != null && !string.IsNullOrEmpty(value_str)) {
                 value_str = value_str.Replace(" ", string.Empty);
                 skill_show.move.destFrontDistance = float.Parse(value_str);
             }
 
             value_str = excelReader.GetString(3);
-            if (!string.IsNullOrEmpty(value_str)) {
+            if (skill_show.move != null && !string.IsNullOrEmpty(value_str)) {
                 value_str = value_str.Replace(" ", string.Empty);
                 skill_show.move.move_curve = (EnumMoveCurve)int.Parse(value_str);
             }

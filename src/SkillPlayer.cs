@@ -304,7 +304,8 @@ public class SkillPlayer : MonoBehaviour {
     /// <summary>
     /// Fires the bullets in order, each after its own shootTime wait. attack_segment moves forward
     /// once per bullet entry whatever its kind, so in SkillSegmentTargets mode the nth bullet aims
-    /// at the targets of the nth segment. A bullet with no matching segment is skipped.
+    /// at the targets of the nth segment. A bullet with no matching segment is skipped; when it is
+    /// the last, the skill end still starts after its travel time.
     /// </summary>
     IEnumerator PlayBullet(List<ShootBulletInfo> bulletList) {
         int attack_segment = 0;
@@ -408,6 +409,14 @@ public class SkillPlayer : MonoBehaviour {
                     }
 
                     StartCoroutine(DelayPlayDamages(bullet_effect.duration, n == bulletList.Count - 1));
+                }
+                // A last entry with no segment or no target shoots no bullet to mark last, so the
+                // skill end, and the hits left when there is no segment, start here.
+                if (n == bulletList.Count - 1 && (attack_segment >= m_attack.attack_segment_list.Count || m_attack.attack_segment_list[attack_segment].one2one_attack_list.Count == 0)) {
+                    if (attack_segment >= m_attack.attack_segment_list.Count) {
+                        StartCoroutine(DelayPlayDamages(bullet_effect.duration, true));
+                    }
+                    StartCoroutine(WaitSkillEnd(bullet_effect.duration + skill_duration));
                 }
             }
 

@@ -17,16 +17,16 @@ public class UniWebViewEdgeInsets
 	}
 	
 	/// <summary>
-	/// Calls Equals on the left operand, so equality means all four fields match.
+	/// Two nulls are equal and a null equals no inset; otherwise all four fields match.
 	/// </summary>
 	public static bool operator == (UniWebViewEdgeInsets inset1, UniWebViewEdgeInsets inset2)
 	{
-		return inset1.Equals(inset2);
+		return Equals(inset1, inset2);
 	}
 	
 	public static bool operator != (UniWebViewEdgeInsets inset1, UniWebViewEdgeInsets inset2)
 	{
-		return !inset1.Equals(inset2);
+		return !Equals(inset1, inset2);
 	}
 	
 	public override int GetHashCode ()

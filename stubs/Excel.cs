@@ -6,7 +6,7 @@ using System.Text;
 
 namespace Excel
 {
-	public interface IExcelDataReader
+	public interface IExcelDataReader : IDisposable
 	{
 		string Name { get; }
 		bool NextResult();
@@ -31,6 +31,7 @@ namespace Excel
 			public bool Read() { return m_reader.Read(); }
 			// A cell's text whatever its type; null for an empty cell.
 			public string GetString(int i) { object v = m_reader.GetValue(i); return v == null ? null : Convert.ToString(v, CultureInfo.InvariantCulture); }
+			public void Dispose() { m_reader.Dispose(); }
 		}
 	}
 }

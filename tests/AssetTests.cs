@@ -83,6 +83,7 @@ public class AssetTests : IDisposable
         Assert.True(AssetUpdateManager.IsFinishedBaseUpdate());
         Assert.Equal("alpha", File.ReadAllText(Local("a.txt")));
         Assert.True(AssetUpdateManager.IsAssetDownloaded("base", "a.txt"));
+        Assert.Equal(".force", AssetUpdateManager.GetAssetInfo("base", "a.txt").m_param);
         Assert.Null(AssetUpdateManager.GetAssetInfo("base", "none.txt"));
         Assert.Equal(0, Update(5));
         int cur = 0, total = 0;
@@ -131,6 +132,20 @@ public class AssetTests : IDisposable
         Assert.Equal(2, Update(5, "b"));
         Assert.True(File.Exists(Local("b.txt")));
         Assert.False(File.Exists(Local("c.txt")));
+    }
+
+    [Fact]
+    public void AssetQueuedAgainAtAHigherPriorityCountsOnlyItsNewSize()
+    {
+        Publish(("a.txt---.force", Bytes("alpha")));
+        AssetUpdateManager.Init();
+        AssetUpdateManager.LoadMeta();
+        int cur = 0, before = 0, after = 0;
+        AssetUpdateManager.GetUpdateProgress(ref cur, ref before);
+        AssetUpdateManager.TryDownLoadAsset(new AssetInfo { m_pkg_name = "base", m_asset_name = "x.txt", m_size = 10 }, 0, false);
+        AssetUpdateManager.TryDownLoadAsset(new AssetInfo { m_pkg_name = "base", m_asset_name = "x.txt", m_size = 30 }, 1, false);
+        AssetUpdateManager.GetUpdateProgress(ref cur, ref after);
+        Assert.Equal(30, after - before);
     }
 
     [Fact]

@@ -25,12 +25,13 @@ public class CameraTests
 	public void DragMovesPercentageAndReleaseGlidesToInertiaTarget()
 	{
 		SelectLevelCamera level = Drag(320, 220);
-		float dragged = 100f / 640 / level.drag_factor, target = dragged + 100f / 640 / level.inertia_factor;
+		// The inertia target lies the last drag step further on, in path terms.
+		float dragged = 100f / 640 / level.drag_factor, target = dragged + dragged / level.inertia_factor;
 		Assert.Equal(dragged, level.camera_path.percentage, 6);
 		Release();
-		Assert.InRange(level.camera_path.percentage, dragged + 0.01f, target - 0.01f);
+		Assert.InRange(level.camera_path.percentage, dragged * 1.01f, target * 0.99f);
 		EngineLoop.Run(3);
-		Assert.Equal(target, level.camera_path.percentage, 4);
+		Assert.InRange(level.camera_path.percentage, target * 0.999f, target * 1.001f);
 	}
 
 	[Fact]

@@ -35,6 +35,9 @@ public class DataTests
 		Assert.Equal(EnumBSMSkillType.Passive, skills[2].skill_type);
 		Assert.Equal(BSMEffectTriggerCondition.LevelBegin, skills[2].passive_skill[0].effect_list[0].trigger_condition);
 		Assert.Null(BSMCardModel.GetCardBaseInfoById(9999, 1, 1));
+		BSMSkill unknown = BSMCardSkillModel.GetSkillByIdLevel(9999, 1);
+		Assert.Equal(9999, unknown.skill_id);
+		Assert.Equal("技能 9999", unknown.skill_name);
 	}
 
 	[Fact]
@@ -84,21 +87,26 @@ public class DataTests
 		DungeonConfigExcelData.Init();
 		Assert.Equal("enemy_B", DungeonConfigExcelData.GetGameFloorLevelConfigById(2)[1].enemy_position);
 		Assert.Equal(4, DungeonConfigExcelData.GetGameCampPositionById("enemy_B")[3].list.Count);
-
-		// A second workbook whose row 103A is renamed 786, an id that the first one holds too.
+		// The loads closed their files: nothing holds them open.
 		string shipped = Path.Combine(UnityEngine.Application.dataPath, "Warrior/WarriorExcelConfig");
+		foreach (string name in new[] { "skill.xlsx", "skill_v3.xlsx", "dungeon_config.xlsx" })
+			new FileStream(Path.Combine(shipped, name), FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
+
+		// A second workbook whose row 103A is renamed 786, an id that the first one holds too, and
+		// keeps its distance but loses its destination.
 		string dir = TestEnv.Setup();
 		string excel = Directory.CreateDirectory(Path.Combine(dir, "Warrior/WarriorExcelConfig")).FullName;
 		File.Copy(Path.Combine(shipped, "skill.xlsx"), Path.Combine(excel, "skill.xlsx"));
 		File.Copy(Path.Combine(shipped, "skill_v3.xlsx"), Path.Combine(excel, "skill_v3.xlsx"));
 		using (var zip = ZipFile.Open(Path.Combine(excel, "skill_v3.xlsx"), ZipArchiveMode.Update))
-		{
-			var entry = zip.GetEntry("xl/sharedStrings.xml");
-			string text;
-			using (var reader = new StreamReader(entry.Open())) text = reader.ReadToEnd();
-			entry.Delete();
-			using (var writer = new StreamWriter(zip.CreateEntry("xl/sharedStrings.xml").Open())) writer.Write(text.Replace("<t>103A</t>", "<t>786</t>"));
-		}
+			foreach (var (name, from, to) in new[] { ("xl/sharedStrings.xml", "<t>103A</t>", "<t>786</t>"), ("xl/worksheets/sheet1.xml", "<c r=\"B2\" t=\"s\"><v>16</v></c>", "") })
+			{
+				var entry = zip.GetEntry(name);
+				string text;
+				using (var reader = new StreamReader(entry.Open())) text = reader.ReadToEnd();
+				entry.Delete();
+				using (var writer = new StreamWriter(zip.CreateEntry(name).Open())) writer.Write(text.Replace(from, to));
+			}
 		UnityEngine.Application.dataPath = dir;
 		Assert.Contains("786", TestEnv.Log(SkillShowExcel.LoadExcel));
 		Assert.True(SkillShowExcel.TryGetSkillShowById(786, false, out show));

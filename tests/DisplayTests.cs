@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -50,6 +53,7 @@ public class DisplayTests
     {
         Start(new[] { 1002 }, new[] { 2001 });
         BSMDungeonInfo dungeon = BattleStateManager.GetInstance().DungeonInfo;
+        dungeon.static_info.player_list[0].base_info.skill_list[0].cur_cd = 2;
         dungeon.static_info.player_list[0].base_info.skill_list[2].cur_cd = 3;
         HostShell.Execute("click " + UI + "auto_manual_switch_btn");
         Assert.Equal("手动", HostShell.Find(UI + "auto_manual_switch_btn/Label").GetComponent<UILabel>().text);
@@ -59,8 +63,61 @@ public class DisplayTests
         Assert.Equal("Flat Outline", cooling.GetComponent<UISprite>().spriteName);
         Assert.False(cooling.GetComponent<UIButton>().isEnabled);
         Assert.Equal("2", cooling.Find("cd_lbl").GetComponent<UILabel>().text);
+        // The first button, cooling too, stays gray and disabled after another one is clicked.
+        Transform first = HostShell.Find(UI + "skill_grid/[786]skill_btn").transform;
         HostShell.Execute("click " + UI + "skill_grid/[101]skill_btn");
+        Assert.Equal("Flat Outline", first.GetComponent<UISprite>().spriteName);
+        Assert.False(first.GetComponent<UIButton>().isEnabled);
         Assert.True(EngineLoop.RunUntil(() => dungeon.static_info.verify_info.manual_sequence_dict.Count > 0, 10));
         Assert.Equal(101, dungeon.static_info.verify_info.manual_sequence_dict.Values.First().skill_id);
+    }
+
+    [Fact]
+    public void AFirstLevelWithAnUnseenBossCameraShowsItsEnemiesAndASecondLevelNeedsNoSecondScenario()
+    {
+        Start(new[] { 1006 }, new[] { 1001 });
+        HostShell.Execute("click " + UI + "finish_btn");
+        // Two levels of one enemy each, in dungeon 7 with a single scenario, and no boss entrance seen yet.
+        var get_input = typeof(CardBattleSimulatorEntry).GetMethod("GetInput", BindingFlags.NonPublic | BindingFlags.Instance);
+        JSONObject input = new JSONObject((string)get_input.Invoke(HostShell.Find("Simulator/setup").GetComponent<CardBattleSimulatorEntry>(),
+            new object[] { new List<int> { 1006, 2006, 3006 }, new List<int> { 1001, 1001 } }));
+        JSONObject enemies = input["players_enemies"]["enemies"];
+        enemies.AddField(new JSONObject(JSONObject.Type.ARRAY));
+        enemies[1].AddField(enemies[0].list[1]);
+        enemies[0].list.RemoveAt(1);
+        input.SetField("level_count", new JSONObject(2));
+        input.SetField("dungeon_id", new JSONObject(7));
+        input["display_setting"].SetField("have_seen_boss", new JSONObject(false));
+        // The floor's levels in turn, so the first one has the boss camera.
+        List<FloorLevelConfig> levels = DungeonConfigModel.GetFloorConfigById(110);
+        levels.Reverse();
+        try
+        {
+            BattleStateManager.GetInstance().HandleBegin(input.ToString());
+            BattleGlobalData data = BattleDisplayManager.instance.GlobalData;
+            Assert.True(EngineLoop.RunUntil(() => data.enemyList.Count > 0 && !data.is_in_pass_level, 10));
+            Assert.Equal("Camera_boss", data.current_level_config.boss_enter_camera);
+            Assert.All(data.enemyList, e => Assert.Equal(1, e.GetComponentInChildren<Renderer>().material.GetFloat("_Opacity")));
+            Assert.True(EngineLoop.RunUntil(() => data.resume_param.ContainsKey("dungeon_end"), 120));
+            Assert.Equal(1, data.current_level_index);
+        }
+        finally { levels.Reverse(); }
+    }
+
+    [Fact]
+    public void AReusedEffectPlayedUnderAnotherNameIsReusedByItsFileName()
+    {
+        string dir = TestEnv.Setup();
+        SimulatorScene.Build();
+        EngineLoop.Step();
+        Directory.CreateDirectory(Path.Combine(dir, "Resources/Effect"));
+        File.WriteAllText(Path.Combine(dir, "Resources/Effect/E_pooled.prefab.json"), "{\"name\":\"E_pooled\",\"components\":[],\"children\":[]}");
+        Application.dataPath = dir;
+        EffectInfo info = new EffectInfo { fileName = "E_pooled", follow = false };
+        Transform target = new GameObject("target").transform;
+
+        Transform played = EffectPlayer.Instance.PlayEffect(info, target, true, 1f, "named");
+        Assert.True(EngineLoop.RunUntil(() => !played.gameObject.activeSelf, 1));
+        Assert.Same(played, EffectPlayer.Instance.PlayEffect(info, target, true));
     }
 }

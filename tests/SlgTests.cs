@@ -98,6 +98,24 @@ public class SlgTests
     }
 
     [Fact]
+    public void MeleeSoldierAttackingBeforeItsStaggeredStartIsNotStartedLater()
+    {
+        TestEnv.Setup();
+        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],"
+            + "\"defender_troop_begin\":[{\"m_id\":2,\"m_num\":3000,\"m_category\":1}],\"is_attacker_win\":true}"));
+        SLGBattleGroup infantry = battle.m_attacker.m_group_list[0], enemy = battle.m_defender.m_group_list[0];
+        // An enemy model on each of the first soldiers: they attack at once, before their start runs.
+        int count = System.Math.Min(infantry.m_trans_list.Count, enemy.m_trans_list.Count);
+        for (int i = 0; i < count; i++) enemy.m_trans_list[i].position = infantry.m_trans_list[i].position;
+        EngineLoop.Run(1.5f);
+        for (int i = 0; i < count; i++)
+        {
+            MonoBehaviour single = infantry.m_trans_list[i].GetComponents<MonoBehaviour>().First(c => c.GetType().Name == "SLGBattleMeleeSingle");
+            Assert.False((bool)single.GetType().GetProperty("MoveStarted").GetValue(single));
+        }
+    }
+
+    [Fact]
     public void SeveralTroopsOfOneKindStandAtTheirOwnPlaces()
     {
         TestEnv.Setup();

@@ -18,4 +18,14 @@ public class WebViewTests
         Assert.Null(bad.path);
         Assert.Null(bad.args);
     }
+
+    [Fact]
+    public void InsetsCompareByFieldsAndNullOnlyEqualsNull()
+    {
+        UniWebViewEdgeInsets none = null, insets = new UniWebViewEdgeInsets(1, 2, 3, 4);
+        Assert.True(none == null);
+        Assert.True(none != insets && insets != none);
+        Assert.True(insets == new UniWebViewEdgeInsets(1, 2, 3, 4));
+        Assert.True(insets != new UniWebViewEdgeInsets(4, 3, 2, 1));
+    }
 }
