@@ -104,15 +104,43 @@ public class DisplayTests
         finally { levels.Reverse(); }
     }
 
+    // Points the data folder at a new one that holds only a blank effect prefab of this name.
+    static void EffectArt(string name)
+    {
+        string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cardbattle-tests", Path.GetRandomFileName(), "Resources/Effect")).FullName;
+        File.WriteAllText(Path.Combine(dir, name + ".prefab.json"), "{\"name\":\"" + name + "\",\"components\":[],\"children\":[]}");
+        Application.dataPath = Path.GetDirectoryName(Path.GetDirectoryName(dir));
+    }
+
+    [Fact]
+    public void ASegmentTargetBulletSkillWithMoreBulletsThanSegmentsStillEnds()
+    {
+        BattleGlobalData data = Start(new[] { 1001 }, new[] { 2001 });
+        HostShell.Execute("click " + UI + "auto_manual_switch_btn");
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find(UI + "skill_grid") != null, 30));
+        // Skill 102 shoots one bullet more than its attack has segments, so the last one has no targets.
+        BSMCardBaseInfo card = BattleStateManager.GetInstance().DungeonInfo.static_info.player_list[0].base_info;
+        SkillShow show;
+        Assert.True(SkillShowExcel.TryGetSkillShowById(102, card.is_awaken, out show));
+        var bullets = show.bulletList;
+        var bullet = new ShootBulletInfo { bullet = new Bullet { move_dest = BulletMoveDest.SkillSegmentTargets, effect = new EffectInfo { fileName = "E_bullet", duration = 0.2f } } };
+        show.bulletList = new List<List<ShootBulletInfo>> { Enumerable.Repeat(bullet, card.skill_list.First(k => k.skill_id == 102).normal_skill.Count + 1).ToList() };
+        EffectArt("E_bullet");
+        try
+        {
+            HostShell.Execute("click " + UI + "skill_grid/[102]skill_btn");
+            Assert.True(EngineLoop.RunUntil(() => data.playerList[0].skillEnd, 30));
+        }
+        finally { show.bulletList = bullets; }
+    }
+
     [Fact]
     public void AReusedEffectPlayedUnderAnotherNameIsReusedByItsFileName()
     {
-        string dir = TestEnv.Setup();
+        TestEnv.Setup();
         SimulatorScene.Build();
         EngineLoop.Step();
-        Directory.CreateDirectory(Path.Combine(dir, "Resources/Effect"));
-        File.WriteAllText(Path.Combine(dir, "Resources/Effect/E_pooled.prefab.json"), "{\"name\":\"E_pooled\",\"components\":[],\"children\":[]}");
-        Application.dataPath = dir;
+        EffectArt("E_pooled");
         EffectInfo info = new EffectInfo { fileName = "E_pooled", follow = false };
         Transform target = new GameObject("target").transform;
 
