@@ -80,12 +80,18 @@ public class SlgTests
         }
     }
 
+    // Infantry that keeps its troops, against archers, with no wall.
+    static SLGBattle InfantryAgainstArchers()
+    {
+        TestEnv.Setup();
+        return SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],"
+            + "\"attacker_troop_end\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],\"defender_troop_begin\":[{\"m_id\":2,\"m_num\":3000,\"m_category\":1}],\"is_attacker_win\":true}"));
+    }
+
     [Fact]
     public void MeleeGroupReachesItsMovedTargetAndIdlesWithoutLivingTarget()
     {
-        TestEnv.Setup();
-        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],"
-            + "\"attacker_troop_end\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],\"defender_troop_begin\":[{\"m_id\":2,\"m_num\":3000,\"m_category\":1}],\"is_attacker_win\":true}"));
+        SLGBattle battle = InfantryAgainstArchers();
         SLGBattleGroup infantry = battle.m_attacker.m_group_list[0], enemy = battle.m_defender.m_group_list[0];
         EngineLoop.Run(2);
         Assert.All(infantry.m_animator_list, a => Assert.Equal("Walk", a.CurrentStateName));
@@ -100,9 +106,7 @@ public class SlgTests
     [Fact]
     public void MeleeSoldierAttackingBeforeItsStaggeredStartIsNotStartedLater()
     {
-        TestEnv.Setup();
-        SLGBattle battle = SLGBattle.Create(SLGBattleUtil.ParseSLGBattleInput("{\"attacker_troop_begin\":[{\"m_id\":1,\"m_num\":3000,\"m_category\":0}],"
-            + "\"defender_troop_begin\":[{\"m_id\":2,\"m_num\":3000,\"m_category\":1}],\"is_attacker_win\":true}"));
+        SLGBattle battle = InfantryAgainstArchers();
         SLGBattleGroup infantry = battle.m_attacker.m_group_list[0], enemy = battle.m_defender.m_group_list[0];
         // An enemy model on each of the first soldiers: they attack at once, before their start runs.
         int count = System.Math.Min(infantry.m_trans_list.Count, enemy.m_trans_list.Count);
