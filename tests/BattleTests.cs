@@ -18,9 +18,10 @@ public class BattleTests : IDisposable
 
 	public void Dispose() { GameData.Init(); }
 
-	static JSONObject Input(int[] players, int[] monsters)
+	// The simulator's input for these cards, made by the given setup screen or a new one.
+	internal static JSONObject Input(int[] players, int[] monsters, CardBattleSimulatorEntry entry = null)
 	{
-		var entry = new GameObject("setup").AddComponent<CardBattleSimulatorEntry>();
+		entry = entry ?? new GameObject("setup").AddComponent<CardBattleSimulatorEntry>();
 		var get = typeof(CardBattleSimulatorEntry).GetMethod("GetInput", BindingFlags.NonPublic | BindingFlags.Instance);
 		return new JSONObject((string)get.Invoke(entry, new object[] { new List<int>(players), new List<int>(monsters) }));
 	}

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -78,9 +77,7 @@ public class DisplayTests
         Start(new[] { 1006 }, new[] { 1001 });
         HostShell.Execute("click " + UI + "finish_btn");
         // Two levels of one enemy each, in dungeon 7 with a single scenario, and no boss entrance seen yet.
-        var get_input = typeof(CardBattleSimulatorEntry).GetMethod("GetInput", BindingFlags.NonPublic | BindingFlags.Instance);
-        JSONObject input = new JSONObject((string)get_input.Invoke(HostShell.Find("Simulator/setup").GetComponent<CardBattleSimulatorEntry>(),
-            new object[] { new List<int> { 1006, 2006, 3006 }, new List<int> { 1001, 1001 } }));
+        JSONObject input = BattleTests.Input(new[] { 1006, 2006, 3006 }, new[] { 1001, 1001 }, HostShell.Find("Simulator/setup").GetComponent<CardBattleSimulatorEntry>());
         JSONObject enemies = input["players_enemies"]["enemies"];
         enemies.AddField(new JSONObject(JSONObject.Type.ARRAY));
         enemies[1].AddField(enemies[0].list[1]);
